@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class groundDetectorScript : MonoBehaviour
+{
+    public GameObject groundDetectorCube;
+
+    RaycastHit hit;
+    Ray checkForFalling;
+    public bool isFalling;
+    public bool isSkiFalling;
+    public float distance;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        isFalling = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The distance is read before this frame's raycast, so the checks below use the hit from
+        // the previous frame.
+        checkForFalling = new Ray(groundDetectorCube.transform.position, -Vector3.up);
+        distance = hit.distance;
+        // If the ray hits nothing, both flags keep their last values.
+        if (Physics.Raycast(checkForFalling, out hit))
+        {
+            // More than 5 units above ground counts as falling.
+            if(distance > 5)
+            {
+                isFalling = true;
+            }
+            else
+            {
+                isFalling = false;
+            }
+
+            // Past 25 units this also counts as a ski fall, so isFalling is true as well.
+            if (distance > 25)
+            {
+                isSkiFalling = true;
+            }
+            else
+            {
+                isSkiFalling = false;
+            }
+        }
+    }
+}
