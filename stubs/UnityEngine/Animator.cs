@@ -59,7 +59,7 @@ namespace UnityEngine
         void Start(string parameter)
         {
             AnimationClip clip = runtimeAnimatorController?.Invoke(this, parameter);
-            if (clip == null || playing.Exists(p => p.clip == clip)) { return; }
+            if (clip == null || playing.Exists(p => p.clip.name == clip.name)) { return; }
             playing.Add((clip, PlayerLoop.Now, 0));
         }
 
