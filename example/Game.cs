@@ -13,7 +13,8 @@ using UnityEngine.UI;
 
 public static class Game
 {
-    // A fresh start of the game: no objects, no kept settings, scene "Test" built anew.
+    // A fresh start of the game: no objects, no kept settings, scene "Test" built anew and its
+    // first frame run, so every behaviour has started before the first command.
     public static void Start(bool mobile)
     {
         PlayerLoop.Reset();
@@ -21,6 +22,7 @@ public static class Game
         Scene.isMobile = mobile;
         SceneManager.sceneBuilder = Scene.Build;
         PlayerLoop.LoadScene("Test");
+        PlayerLoop.RunFrame();
     }
 
     public static GameObject Find(string name)

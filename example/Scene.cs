@@ -51,7 +51,87 @@ public static class Scene
 
     // Where the gates of race N stand: points of the path that a wingsuit flight from exit N
     // takes with no input, found by flying it.
-    public static readonly Vector3[][] gates = new Vector3[7][];
+    public static readonly Vector3[][] gates =
+    {
+        new[]
+        {
+            new Vector3(1784.8f, 1965.5f, 9446.2f),
+            new Vector3(1784.8f, 1867.5f, 9377.2f),
+            new Vector3(1784.8f, 1775.6f, 9240.6f),
+            new Vector3(1784.8f, 1697.4f, 9046.3f),
+            new Vector3(1784.8f, 1629.2f, 8832.4f),
+        },
+        new[]
+        {
+            new Vector3(1656.7f, 1876.8f, 9257.3f),
+            new Vector3(1656.7f, 1778.9f, 9188.3f),
+            new Vector3(1656.7f, 1686.9f, 9051.7f),
+            new Vector3(1656.7f, 1608.8f, 8857.5f),
+            new Vector3(1656.7f, 1540.6f, 8643.6f),
+            new Vector3(1656.7f, 1476.6f, 8432.1f),
+            new Vector3(1656.7f, 1414.0f, 8223.8f),
+            new Vector3(1656.7f, 1351.8f, 8016.9f),
+        },
+        new[]
+        {
+            new Vector3(864.1f, 1487.2f, 8922.0f),
+            new Vector3(864.1f, 1389.3f, 8853.0f),
+            new Vector3(864.1f, 1297.3f, 8716.4f),
+            new Vector3(864.1f, 1219.2f, 8522.1f),
+            new Vector3(864.1f, 1151.0f, 8308.2f),
+            new Vector3(864.1f, 1087.0f, 8096.7f),
+            new Vector3(864.1f, 1024.4f, 7888.4f),
+        },
+        new[]
+        {
+            new Vector3(1262.1f, 1099.4f, 8586.8f),
+            new Vector3(1262.1f, 1001.5f, 8517.9f),
+            new Vector3(1262.1f, 909.5f, 8381.2f),
+            new Vector3(1262.1f, 831.4f, 8187.0f),
+            new Vector3(1262.1f, 763.2f, 7973.0f),
+            new Vector3(1262.1f, 699.2f, 7761.5f),
+            new Vector3(1262.1f, 636.6f, 7553.1f),
+            new Vector3(1262.1f, 574.4f, 7346.3f),
+            new Vector3(1262.1f, 512.3f, 7140.0f),
+            new Vector3(1262.1f, 450.3f, 6933.9f),
+        },
+        new[]
+        {
+            new Vector3(1780.9f, 512.8f, 7743.7f),
+            new Vector3(1780.9f, 414.9f, 7674.6f),
+            new Vector3(1780.9f, 322.9f, 7538.0f),
+            new Vector3(1780.9f, 244.7f, 7343.7f),
+            new Vector3(1780.9f, 176.6f, 7129.7f),
+            new Vector3(1780.9f, 112.6f, 6918.2f),
+            new Vector3(1780.9f, 50.0f, 6709.8f),
+        },
+        new[]
+        {
+            new Vector3(1111.8f, 1446.5f, 8990.0f),
+            new Vector3(1111.8f, 1348.5f, 8921.1f),
+            new Vector3(1111.8f, 1256.6f, 8784.4f),
+            new Vector3(1111.8f, 1178.4f, 8590.2f),
+            new Vector3(1111.8f, 1110.2f, 8376.3f),
+            new Vector3(1111.8f, 1046.2f, 8164.8f),
+            new Vector3(1111.8f, 983.6f, 7956.4f),
+            new Vector3(1111.8f, 921.4f, 7749.6f),
+            new Vector3(1111.8f, 859.4f, 7543.3f),
+        },
+        new[]
+        {
+            new Vector3(1794.7f, 1342.4f, 8782.8f),
+            new Vector3(1794.7f, 1244.5f, 8713.9f),
+            new Vector3(1794.7f, 1152.5f, 8577.2f),
+            new Vector3(1794.7f, 1074.3f, 8383.0f),
+            new Vector3(1794.7f, 1006.1f, 8169.1f),
+            new Vector3(1794.7f, 942.2f, 7957.6f),
+            new Vector3(1794.7f, 879.6f, 7749.2f),
+            new Vector3(1794.7f, 817.4f, 7542.3f),
+            new Vector3(1794.7f, 755.3f, 7336.0f),
+            new Vector3(1794.7f, 693.3f, 7129.9f),
+            new Vector3(1794.7f, 631.3f, 6923.9f),
+        },
+    };
 
     public static GameObject Make(string name, Transform parent = null, params Type[] components)
     {
@@ -211,12 +291,9 @@ public static class Scene
             var refs = new Dictionary<string, object> { ["player"] = player, ["soundManager"] = races[i].GetComponent<AudioSource>() };
             for (int j = 0; j < 7; j++) { if (j != i) { refs["wsRace" + (j + 1)] = races[j]; } }
             Type collision = Type.GetType("wingsuitRace" + (i + 1) + "Collision, Assembly-CSharp");
-            Vector3[] path = gates[i] ?? new Vector3[0];
-            for (int g = 1; race.GetType().GetField("gate" + g) != null; g++)
+            for (int g = 1; g <= gates[i].Length; g++)
             {
-                // A gate of a race that has not been flown yet stands out of the way.
-                Vector3 at = g <= path.Length ? path[g - 1] : new Vector3(-5000 - 100 * i, 100, -100 * g);
-                BoxCollider gate = Box("race" + (i + 1) + "gate" + g, at, new Vector3(60, 60, 4), true, races[i].transform);
+                BoxCollider gate = Box("race" + (i + 1) + "gate" + g, gates[i][g - 1], new Vector3(60, 60, 10), true, races[i].transform);
                 Set((MonoBehaviour)gate.gameObject.AddComponent(collision), new Dictionary<string, object> { ["wsRace" + (i + 1)] = races[i] });
                 refs["gate" + g] = gate.gameObject;
             }
