@@ -311,6 +311,12 @@ public static class Scene
             }
         }
         foreach (Transform holder in new[] { p, canvas.transform, npc.transform }) { Nest(holder); }
+        // What a clip's event or the phone build shows starts hidden.
+        foreach (Transform t in p.Children().Concat(npc.transform.Children()).Concat(canvas.transform.Children())
+            .Where(t => t.name == "allCanopy" || t.name == "ninecell_AllCanopy" || t.name == "wsLimbs" || t.name.StartsWith("uiMob_")))
+        {
+            t.gameObject.SetActive(false);
+        }
     }
 
     // The art's own hierarchy: gear colours under their master, canopy parts under their group,
