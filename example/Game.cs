@@ -97,9 +97,9 @@ public static class Game
             + " moveState " + player.moveState);
         s.AppendLine("camera " + cam.camState + " at " + cam.transform.position + " far clip " + Camera.main.farClipPlane);
         Transform canvas = Find("canvas").transform;
-        s.AppendLine("panels: " + string.Join(", ", canvas.Children().Select(t => t.gameObject)
+        s.AppendLine("panels: " + string.Join(", ", Under(canvas)
             .Where(g => g.activeInHierarchy && g.GetComponent<Text>() == null && g.GetComponent<Dropdown>() == null && g.GetComponent<Joystick>() == null
-                && g.GetComponent<playerConfig>() == null)
+                && g.GetComponent<playerConfig>() == null && g.transform.parent.GetComponent<Joystick>() == null)
             .Select(g => g.name)));
         s.AppendLine("texts: " + string.Join("; ", PlayerLoop.GameObjects
             .Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null && g.GetComponent<Text>().text != "")

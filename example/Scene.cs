@@ -272,7 +272,7 @@ public static class Scene
         Set(heading.GetComponent<headingScript>(), new Dictionary<string, object> { ["PlayerScript"] = player });
         Set(menu.GetComponent<playerConfig>(), new Dictionary<string, object>
         {
-            ["PlayerScript"] = player, ["AltiScript"] = alti, ["canopyScript"] = player, ["CamScript"] = cam,
+            ["PlayerScript"] = player, ["AltiScript"] = alti, ["canopyScript"] = player, ["CamScript"] = cam, ["canopyBone"] = baseBoneMain,
         });
         Set(menu.GetComponent<waypointScript>(), new Dictionary<string, object> { ["player"] = player, ["playerConfigScript"] = menu });
         Set(rigMaster.GetComponent<rigMasterScript>(), new Dictionary<string, object> { ["playerScript"] = player, ["rendererScript"] = player });
@@ -311,6 +311,19 @@ public static class Scene
             }
         }
         foreach (Transform holder in new[] { p, canvas.transform, npc.transform }) { Nest(holder); }
+
+        // Hidden in the scene file until the game shows them: the packed canopies and the wingsuit
+        // limbs (their clips show them), the menus' pop-up panels and the exits menu's save and
+        // name pages (their buttons open them), and in the desktop build the phone panels.
+        playerRendererScript gear = player.GetComponent<playerRendererScript>();
+        playerConfig config = menu.GetComponent<playerConfig>();
+        waypointScript exitsMenu = menu.GetComponent<waypointScript>();
+        foreach (GameObject hidden in new[] { gear.allCanopy, gear.ninecell_AllCanopy, gear.wsLimbs, config.ui_Config, config.ui_waypoint,
+            config.ui_laser, config.ui_landed, config.ui_controls, config.ui_quality, exitsMenu.saveLocation, exitsMenu.nameLocation }) { hidden.SetActive(false); }
+        if (!isMobile)
+        {
+            foreach (GameObject hidden in new[] { config.uiMob_onExit, config.uiMob_freefall, config.uiMob_wstrack, config.uiMob_canopyLT, config.uiMob_canopy }) { hidden.SetActive(false); }
+        }
     }
 
     // The art's own hierarchy: gear colours under their master, canopy parts under their group,
