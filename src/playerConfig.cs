@@ -172,6 +172,7 @@ public class playerConfig : MonoBehaviour
             altiDropdown.value = setupConfigManager.instance.altiType;
                 analogDropdown.value = setupConfigManager.instance.alti_analogType;
                 digitalDropdown.value = setupConfigManager.instance.alti_digitalType;
+        cameraDropdown.value = setupConfigManager.instance.cameraType;
         canopyDropdown.value = setupConfigManager.instance.canopyType;
         resCanopyDropdown.value = setupConfigManager.instance.resCanopyType;
 
