@@ -114,6 +114,7 @@ public static class Game
             .Select(j => j.name + " (" + j.Horizontal.ToString("F2", CultureInfo.InvariantCulture) + ", " + j.Vertical.ToString("F2", CultureInfo.InvariantCulture) + ")"
                 + (Find(j.name + "Background").activeInHierarchy ? " background at " + Find(j.name + "Background").GetComponent<RectTransform>().anchoredPosition : " background hidden"))));
         s.AppendLine("NPC " + Find("NPC").transform.position + " ball " + Find("ball").transform.position);
+        s.AppendLine("NPC gear: " + string.Join(", ", Under(Find("NPC").transform).Where(g => g.activeInHierarchy && g.GetComponent<Renderer>() != null).Select(g => g.name)));
         return s.ToString();
     }
 

@@ -311,6 +311,10 @@ public static class Scene
             }
         }
         foreach (Transform holder in new[] { p, canvas.transform, npc.transform }) { Nest(holder); }
+        // As in the scene file: the phone panels start hidden (playerConfig shows them on the phone)
+        // and the recorded jumper's canopy starts packed (its clips bring it out).
+        foreach (Transform t in canvas.transform.Children()) { if (t.name.StartsWith("uiMob_")) { t.gameObject.SetActive(false); } }
+        npc.GetComponent<NPCTest>().allCanopy.SetActive(false);
     }
 
     // The art's own hierarchy: gear colours under their master, canopy parts under their group,
