@@ -189,7 +189,7 @@ public static class Scene
         GameObject playerTarget = Make("playerTarget", p);
         GameObject ragdollTarget = Make("ragdollTarget", p);
         GameObject groundDetector = Make("groundDetector", p, typeof(groundDetectorScript));
-        GameObject groundDetectorCube = Local(Make("groundDetectorCube", p), 0, 0.5f, -0.6f);
+        GameObject groundDetectorCube = Local(Make("groundDetectorCube", p), 0, 0.5f, 0);
         GameObject aglCube = Local(Make("aglCube", p), 0, 0.5f, 0);
         GameObject laserCube = Local(Make("laserCube", p), 0, 0.5f, 2.5f);
         GameObject frontWalkCube = Local(Make("frontWalkCube", p), 0, 0.5f, 0.5f);

@@ -80,19 +80,19 @@ namespace UnityEngine
         internal override Vector3 Size { get { return new Vector3(radius * 2, height, radius * 2); } }
 
         // Moves by the motion; where the bottom would pass down through the top of a solid box
-        // under it, it stops on that top and is grounded.
+        // under its centre, it stops on that top and is grounded.
         public void Move(Vector3 motion)
         {
             if (!enabled) { return; }
             float bottom = Min.y;
             float newBottom = bottom + motion.y;
-            Vector3 a = Min + new Vector3(motion.x, 0, motion.z), b = Max + new Vector3(motion.x, 0, motion.z);
+            Vector3 centre = transform.position + center + motion;
             float? floor = null;
             foreach (Collider c in Physics.Solids())
             {
                 if (c == this || c.IsPartOf(transform)) { continue; }
                 Vector3 min = c.Min, max = c.Max;
-                if (a.x > max.x || b.x < min.x || a.z > max.z || b.z < min.z) { continue; }
+                if (centre.x < min.x || centre.x > max.x || centre.z < min.z || centre.z > max.z) { continue; }
                 float top = max.y;
                 if (top <= bottom + 0.001f && top >= newBottom && (floor == null || top > floor)) { floor = top; }
             }
