@@ -96,10 +96,11 @@ public static class Game
         s.AppendLine("jumper " + player.transform.position + " heading " + player.transform.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture)
             + " moveState " + player.moveState);
         s.AppendLine("camera " + cam.camState + " at " + cam.transform.position + " far clip " + Camera.main.farClipPlane);
+        s.AppendLine("scenery: trees " + (Find("trees").activeInHierarchy ? "shown" : "hidden") + ", race gates " + (Find("wsGatesObj").activeInHierarchy ? "shown" : "hidden"));
         Transform canvas = Find("canvas").transform;
-        s.AppendLine("panels: " + string.Join(", ", canvas.Children().Select(t => t.gameObject)
+        s.AppendLine("panels: " + string.Join(", ", Under(canvas)
             .Where(g => g.activeInHierarchy && g.GetComponent<Text>() == null && g.GetComponent<Dropdown>() == null && g.GetComponent<Joystick>() == null
-                && g.GetComponent<playerConfig>() == null)
+                && g.transform.parent.GetComponent<Joystick>() == null && g.GetComponent<playerConfig>() == null)
             .Select(g => g.name)));
         s.AppendLine("texts: " + string.Join("; ", PlayerLoop.GameObjects
             .Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null && g.GetComponent<Text>().text != "")

@@ -272,7 +272,7 @@ public static class Scene
         Set(heading.GetComponent<headingScript>(), new Dictionary<string, object> { ["PlayerScript"] = player });
         Set(menu.GetComponent<playerConfig>(), new Dictionary<string, object>
         {
-            ["PlayerScript"] = player, ["AltiScript"] = alti, ["canopyScript"] = player, ["CamScript"] = cam,
+            ["PlayerScript"] = player, ["AltiScript"] = alti, ["canopyScript"] = player, ["CamScript"] = cam, ["canopyBone"] = baseBoneMain,
         });
         Set(menu.GetComponent<waypointScript>(), new Dictionary<string, object> { ["player"] = player, ["playerConfigScript"] = menu });
         Set(rigMaster.GetComponent<rigMasterScript>(), new Dictionary<string, object> { ["playerScript"] = player, ["rendererScript"] = player });
@@ -311,6 +311,14 @@ public static class Scene
             }
         }
         foreach (Transform holder in new[] { p, canvas.transform, npc.transform }) { Nest(holder); }
+        // The phone panels start hidden; playerConfig shows them in the phone build.
+        playerConfig config = menu.GetComponent<playerConfig>();
+        foreach (GameObject panel in new[] { config.uiMob_onExit, config.uiMob_freefall, config.uiMob_wstrack, config.uiMob_canopyLT, config.uiMob_canopy }) { panel.SetActive(false); }
+        // The laser readout is on the laser panel; the exits menu opens on its list of exits.
+        alti.GetComponent<altiScript>().altiLaser.transform.parent = config.ui_laser.transform;
+        waypointScript exitsMenu = menu.GetComponent<waypointScript>();
+        exitsMenu.saveLocation.SetActive(false);
+        exitsMenu.nameLocation.SetActive(false);
     }
 
     // The art's own hierarchy: gear colours under their master, canopy parts under their group,
@@ -321,7 +329,7 @@ public static class Scene
         ["lines"] = "allCanopy", ["risers"] = "allCanopy", ["ui_playerConfig"] = "ui_Config",
         ["ui_playerConfig_setup"] = "ui_playerConfig", ["ui_playerConfig_player"] = "ui_playerConfig", ["ui_playerConfig_rig"] = "ui_playerConfig",
         ["ui_qwerty"] = "ui_controls", ["ui_azerty"] = "ui_controls", ["repackButton"] = "ui_landed",
-        ["loadLocation"] = "ui_waypoint", ["saveLocation"] = "ui_waypoint", ["nameLocation"] = "ui_waypoint",
+        ["loadLocation"] = "ui_waypoint", ["saveLocation"] = "ui_waypoint", ["nameLocation"] = "ui_waypoint", ["inputText"] = "nameLocation",
     };
 
     static void Nest(Transform holder)
@@ -332,6 +340,8 @@ public static class Scene
             string name = child.name;
             string group = groups.TryGetValue(name, out string g) ? g
                 : name.EndsWith("DDgo") || name.EndsWith("DDGo") ? "ui_playerConfig"
+                : name.EndsWith("TextSave") ? "saveLocation"
+                : name.StartsWith("L") && name.EndsWith("Text") ? "loadLocation"
                 : name.StartsWith("ninecell_") ? "ninecell_AllCanopy"
                 : children.Select(m => m.name).FirstOrDefault(m => m != name && m.EndsWith("Master") && name.StartsWith(m.Substring(0, m.Length - 6)));
             Transform parent = children.FirstOrDefault(t => t.name == group && t != child);
