@@ -96,6 +96,7 @@ public static class Game
         s.AppendLine("jumper " + player.transform.position + " heading " + player.transform.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture)
             + " moveState " + player.moveState);
         s.AppendLine("camera " + cam.camState + " at " + cam.transform.position + " far clip " + Camera.main.farClipPlane);
+        s.AppendLine("scenery: trees " + (Find("trees").activeInHierarchy ? "shown" : "hidden") + ", race gates " + (Find("wsGatesObj").activeInHierarchy ? "shown" : "hidden"));
         Transform canvas = Find("canvas").transform;
         s.AppendLine("panels: " + string.Join(", ", Under(canvas)
             .Where(g => g.activeInHierarchy && g.GetComponent<Text>() == null && g.GetComponent<Dropdown>() == null && g.GetComponent<Joystick>() == null

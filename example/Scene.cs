@@ -325,6 +325,8 @@ public static class Scene
         {
             foreach (GameObject hidden in new[] { config.uiMob_onExit, config.uiMob_freefall, config.uiMob_wstrack, config.uiMob_canopyLT, config.uiMob_canopy }) { hidden.SetActive(false); }
         }
+        // The laser readout is on the laser panel.
+        alti.GetComponent<altiScript>().altiLaser.transform.parent = config.ui_laser.transform;
     }
 
     // The art's own hierarchy: gear colours under their master, canopy parts under their group,
@@ -335,7 +337,7 @@ public static class Scene
         ["lines"] = "allCanopy", ["risers"] = "allCanopy", ["ui_playerConfig"] = "ui_Config",
         ["ui_playerConfig_setup"] = "ui_playerConfig", ["ui_playerConfig_player"] = "ui_playerConfig", ["ui_playerConfig_rig"] = "ui_playerConfig",
         ["ui_qwerty"] = "ui_controls", ["ui_azerty"] = "ui_controls", ["repackButton"] = "ui_landed",
-        ["loadLocation"] = "ui_waypoint", ["saveLocation"] = "ui_waypoint", ["nameLocation"] = "ui_waypoint",
+        ["loadLocation"] = "ui_waypoint", ["saveLocation"] = "ui_waypoint", ["nameLocation"] = "ui_waypoint", ["inputText"] = "nameLocation",
     };
 
     static void Nest(Transform holder)
@@ -346,6 +348,8 @@ public static class Scene
             string name = child.name;
             string group = groups.TryGetValue(name, out string g) ? g
                 : name.EndsWith("DDgo") || name.EndsWith("DDGo") ? "ui_playerConfig"
+                : name.EndsWith("TextSave") ? "saveLocation"
+                : name.StartsWith("L") && name.EndsWith("Text") ? "loadLocation"
                 : name.StartsWith("ninecell_") ? "ninecell_AllCanopy"
                 : children.Select(m => m.name).FirstOrDefault(m => m != name && m.EndsWith("Master") && name.StartsWith(m.Substring(0, m.Length - 6)));
             Transform parent = children.FirstOrDefault(t => t.name == group && t != child);

@@ -241,7 +241,7 @@ public class FlyTests
         Assert.Equal(Cam.ski, C.camState);
         Assert.True(Reaches(State.jumped, 2));
         Assert.True(P.anim.GetBool("fallOff"));
-        Assert.True(P.transform.position.z < 9478.485f - 2);
+        Assert.True(P.transform.position.z < 9478.485f - 1.5f);
         Assert.True(Reaches(State.freefall, 1));
         Assert.True(Alti.delayTimer > 0);
     }

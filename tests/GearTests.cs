@@ -1,12 +1,13 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // Job 4: the gear shown on the jumper (playerRendererScript), chosen through the config menu.
 public class GearTests
 {
-    static string Gear() { return MenuTests.Line("gear: "); }
+    static string Gear() { return Game.Show().Split('\n').First(l => l.StartsWith("gear: ")); }
 
-    static void Run(params string[] commands) { MenuTests.Run(commands); }
+    static void Run(params string[] commands) { foreach (string c in commands) { Game.Do(c); } }
 
     static readonly string[] jumpAndDeploy = { "wait 0.1", "hold Space", "wait 0.1", "release Space", "wait 3", "hold Space", "wait 0.1", "release Space", "wait 0.5" };
 

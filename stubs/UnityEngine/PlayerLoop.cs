@@ -69,6 +69,8 @@ namespace UnityEngine
             finally { building = false; }
             foreach (GameObject go in gameObjects.Skip(first).ToList()) { AwakeAll(go); }
             ProcessDestroys();
+            // Loading takes time: the loaded scene's first frame has a physics step, as in Unity.
+            Time.frameTime = Math.Max(Time.frameTime, (fixedSteps + 1) * (double)Time.fixedDeltaTime - FrameLength);
         }
 
         internal static void AwakeAll(GameObject go)
