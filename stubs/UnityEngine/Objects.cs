@@ -302,7 +302,15 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public float volume = 1;
+        float level = 1;
+
+        // Kept within 0 to 1, as Unity does.
+        public float volume
+        {
+            get { return level; }
+            set { level = Mathf.Clamp01(value); }
+        }
+
         public bool isPlaying;
         public AudioClip lastClip;
 
