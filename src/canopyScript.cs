@@ -604,7 +604,7 @@ public class canopyScript : MonoBehaviour
 		smoothDive = Mathf.SmoothDampAngle(smoothDive, 5f, ref smoothDiveV, 2f);
 		smoothSwing = Mathf.SmoothDampAngle(smoothSwing, -5f, ref smoothSwingV, 2f);
 		smoothTurn = transform.rotation.eulerAngles.y + smoothToggle + smoothFront + smoothRear + smoothHarnessTurn;
-		totalSpeed = 8f;
+		canopySpeed = 8f;
 		canopyGravity = 5.1f;
 	}
 	public void lineTwistsSevere0()
@@ -614,7 +614,7 @@ public class canopyScript : MonoBehaviour
 		smoothDive = Mathf.SmoothDampAngle(smoothDive, 10, ref smoothDiveV, 2f);
 		smoothSwing = Mathf.SmoothDampAngle(smoothSwing, -10, ref smoothSwingV, 2f);
 		smoothTurn = transform.rotation.eulerAngles.y + smoothToggle + smoothFront + smoothRear + smoothHarnessTurn;
-		totalSpeed = 8f;
+		canopySpeed = 8f;
 		canopyGravity = 6f;
 	}
 

@@ -1792,7 +1792,14 @@ public class playerScript : MonoBehaviour {
                     // Everything in this state runs every step until togglePop moves to canopy;
                     // the opening characteristics and opening speeds are reapplied each step.
                     sfxScript.GetComponent<playerSounds>().airToZero = true;
-                    CanopyScript.GetComponent<canopyScript>().Invoke("openingCharacteristics" + setupConfigManager.instance.canopyType.ToString(), 0f);
+                    if (isReserveCanopy)
+                    {
+                        CanopyScript.GetComponent<canopyScript>().Invoke("resOpeningCharacteristics" + setupConfigManager.instance.resCanopyType.ToString(), 0f);
+                    }
+                    else
+                    {
+                        CanopyScript.GetComponent<canopyScript>().Invoke("openingCharacteristics" + setupConfigManager.instance.canopyType.ToString(), 0f);
+                    }
                     CanopyScript.GetComponent<canopyScript>().setSpeedsFromOpening();
                     CamScript.GetComponent<camScript>().camState = camScript.CamState.hasDeployment;
                     // The capsule is made full height once the canopy is open, so landing contact

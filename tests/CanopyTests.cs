@@ -195,6 +195,7 @@ public class CanopyTests
         float heading = Heading;
         Do("wait 2");
         Assert.True(Mathf.DeltaAngle(heading, Heading) > 5, "twists turned " + Mathf.DeltaAngle(heading, Heading));
+        Assert.True(C.smoothCanopySpeed > 5, "twisted canopy flies at " + C.smoothCanopySpeed);
         Do("hold D", "wait 1", "release D");
         Assert.InRange(C.smoothToggle, 0, 1);
         Press("Space");
@@ -220,6 +221,8 @@ public class CanopyTests
         Assert.Equal(new[] { S.malFreefall, S.opening, S.canopy }, Until(S.canopy));
         Assert.True(P.isReserveCanopy);
         Assert.Equal(5, R.rigStatus);
+        // It opened with the reserve's own characteristics (the main's: 5.1 sink, lands 5 to 7).
+        Assert.Equal((7f, 3f, 5f), (C.openingGravity, C.slowLand, C.fastLand));
         foreach (var (keys, speed) in new[] { ("", 5f), ("A", 8f), ("Q", 3f) })
         {
             Do("hold " + keys, "wait 1", "release " + keys);
