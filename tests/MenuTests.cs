@@ -273,21 +273,16 @@ public class MenuTests
         Assert.Equal((spot, "Yard", true), (first.position2, first.location2, first.hasSeenDisclaimer));
     }
 
-    // After a landing, retry (spawnType 1) puts the jumper at its last still position on the exit
-    // and repack (spawnType 2) where it landed.
-    [Theory]
-    [InlineData("retry", 1)]
-    [InlineData("repack", 2)]
-    public void RetryAndRepackPlaceBySpawnType(string button, int spawnType)
+    // Retry (spawnType 1) puts the jumper back at its last still position on the exit; repack is
+    // tested after a landing in CanopyTests.
+    [Fact]
+    public void RetryPlacesTheJumperAtItsLastStillPosition()
     {
         Begin();
         Do("click waypointScript.goToLocation11", "wait 1", "hold S", "wait 0.3", "release S", "wait 0.2");
         Vector3 still = Jumper().transform.position;
-        Do("hold Space", "wait 0.1", "release Space", "wait 5", "hold Space", "wait 0.1", "release Space", "wait 32");
-        Vector3 landed = Manager().currentPlayerPosition;
-        Assert.InRange(landed.y, -1f, 1f);
-        Do("click playerConfig." + button, "wait 0.1");
-        Assert.Equal(spawnType, Manager().spawnType);
-        Assert.InRange(((spawnType == 1 ? still : landed) - Jumper().transform.position).magnitude, 0f, 0.2f);
+        Do("hold Space", "wait 0.1", "release Space", "wait 3", "click playerConfig.retry", "wait 0.1");
+        Assert.Equal(1, Manager().spawnType);
+        Assert.InRange((still - Jumper().transform.position).magnitude, 0f, 0.2f);
     }
 }
