@@ -22,6 +22,17 @@ public class CanopyTests
     static void Do(params string[] lines) { foreach (string line in lines) { Game.Do(line); } }
     static void Press(string key) => Do("hold " + key, "wait 0.1", "release " + key);
 
+    // What the game logs while the action runs.
+    static string Logged(Action action)
+    {
+        var log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+
     // A fresh game: disclaimer accepted, rolls 0-6 (rollRangeDropdown 4), the setup, and the roll seeded.
     static void Begin(int seed, params string[] setup)
     {
@@ -298,20 +309,17 @@ public class CanopyTests
     public void HittingTheGroundFlyingRagdolls(string exitSetup, string button)
     {
         Begin(14, exitSetup, "click waypointScript.goToLocation10");
-        var log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try
+        string altimeter = null;
+        string log = Logged(() =>
         {
             Press("Space");
             Until(S.ragdoll);
             Do("wait 0.1");
-            string altimeter = Game.Find("altiAMSL").GetComponent<Text>().text;
+            altimeter = Game.Find("altiAMSL").GetComponent<Text>().text;
             Do("wait 1");
-            Assert.Equal(1, log.ToString().Split('\n').Count(l => l.Trim() == "PlayImpact"));
-            Assert.Equal(altimeter, Game.Find("altiAMSL").GetComponent<Text>().text);
-        }
-        finally { Console.SetOut(console); }
+        });
+        Assert.Equal(1, log.Split('\n').Count(l => l.Trim() == "PlayImpact"));
+        Assert.Equal(altimeter, Game.Find("altiAMSL").GetComponent<Text>().text);
         Assert.True(Game.Find("sfxTerminalImpact").GetComponent<AudioSource>().isPlaying);
         Assert.True(P.blood.isPlaying);
         Assert.Equal(camScript.CamState.ragdoll, Cam.camState);
@@ -341,16 +349,12 @@ public class CanopyTests
     public void AJumpFromExit8FallsIntoTheTurbineAndRetryStartsThereAgain()
     {
         Begin(14, "click waypointScript.goToLocation8");
-        var log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try
+        string log = Logged(() =>
         {
             Press("Space");
             Until(S.ragdoll);
-        }
-        finally { Console.SetOut(console); }
-        Assert.Contains("hit turbine", log.ToString());
+        });
+        Assert.Contains("hit turbine", log);
         Assert.InRange(P.transform.position.y, Scene.exits[7].position.y - 45, Scene.exits[7].position.y - 30);
         Do("click playerConfig.retry", "wait 1");
         Assert.Equal(S.walk, P.moveState);

@@ -272,17 +272,4 @@ public class MenuTests
         Assert.Single(PlayerLoop.GameObjects, g => g.GetComponent<setupConfigManager>() != null);
         Assert.Equal((spot, "Yard", true), (first.position2, first.location2, first.hasSeenDisclaimer));
     }
-
-    // Retry (spawnType 1) puts the jumper back at its last still position on the exit; repack is
-    // tested after a landing in CanopyTests.
-    [Fact]
-    public void RetryPlacesTheJumperAtItsLastStillPosition()
-    {
-        Begin();
-        Do("click waypointScript.goToLocation11", "wait 1", "hold S", "wait 0.3", "release S", "wait 0.2");
-        Vector3 still = Jumper().transform.position;
-        Do("hold Space", "wait 0.1", "release Space", "wait 3", "click playerConfig.retry", "wait 0.1");
-        Assert.Equal(1, Manager().spawnType);
-        Assert.InRange((still - Jumper().transform.position).magnitude, 0f, 0.2f);
-    }
 }
