@@ -31,9 +31,7 @@ namespace UnityEngine
         readonly List<(AnimationClip clip, double start, int next)> playing = new List<(AnimationClip, double, int)>();
 
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
-        public bool HasParameter(string name) { return parameters.ContainsKey(name); }
 
         public void SetFloat(string name, float value) { parameters[name] = value; }
 

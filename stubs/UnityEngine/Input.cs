@@ -8,8 +8,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Space, LeftShift, LeftArrow, RightArrow, UpArrow, DownArrow, Minus
+        A, C, D, E, F, I, Q, R, S, T, W, X, Z, Space, LeftShift, LeftArrow, RightArrow, UpArrow, DownArrow, Minus
     }
 
     public static class Input
@@ -60,18 +59,14 @@ namespace UnityEngine
             return (GetKey(buttons.positive) ? 1f : 0f) - (GetKey(buttons.negative) ? 1f : 0f);
         }
 
-        // Unity's key names: letters, "space", "left shift", "minus" and the arrows as "left" etc.
-        public static KeyCode KeyFromName(string name)
+        // Unity's key names: letters, "space", and the arrows as "left" and "right".
+        static KeyCode KeyFromName(string name)
         {
             switch (name)
             {
                 case "space": return KeyCode.Space;
-                case "left shift": return KeyCode.LeftShift;
                 case "left": return KeyCode.LeftArrow;
                 case "right": return KeyCode.RightArrow;
-                case "up": return KeyCode.UpArrow;
-                case "down": return KeyCode.DownArrow;
-                case "-": return KeyCode.Minus;
             }
             return (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
         }

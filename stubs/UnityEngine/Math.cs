@@ -121,7 +121,7 @@ namespace UnityEngine
             return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
         }
 
-        public static Quaternion LookRotation(Vector3 forward)
+        internal static Quaternion LookRotation(Vector3 forward)
         {
             float yaw = (float)(Math.Atan2(forward.x, forward.z) * 180.0 / Math.PI);
             float flat = (float)Math.Sqrt(forward.x * forward.x + forward.z * forward.z);

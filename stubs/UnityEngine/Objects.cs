@@ -36,12 +36,10 @@ namespace UnityEngine
         internal bool keptOnLoad;
         internal bool destroyed;
 
-        public GameObject(string name) : this(name, typeof(Transform)) { }
-
-        internal GameObject(string name, Type transformType)
+        public GameObject(string name)
         {
             this.name = name;
-            transform = (Transform)Attach(transformType);
+            transform = (Transform)Attach(typeof(Transform));
             PlayerLoop.gameObjects.Add(this);
         }
 
@@ -134,7 +132,7 @@ namespace UnityEngine
 
         public IReadOnlyList<Transform> Children() { return children; }
 
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+        internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
         // An assigned rotation is normalised; a zero quaternion becomes the identity.
         public Quaternion localRotation

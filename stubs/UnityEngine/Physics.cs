@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
+    public enum ForceMode { VelocityChange }
 
     public struct Ray
     {
@@ -22,7 +22,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public float distance;
-        public Collider collider;
     }
 
     public class Collider : Component
@@ -136,7 +135,6 @@ namespace UnityEngine
                 if (d != null && (!found || d < hitInfo.distance))
                 {
                     hitInfo.distance = d.Value;
-                    hitInfo.collider = c;
                     found = true;
                 }
             }
