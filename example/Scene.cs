@@ -314,17 +314,14 @@ public static class Scene
 
         // Hidden in the scene file until the game shows them: the packed canopies (the NPC's too)
         // and the wingsuit limbs (their clips show them), the menus' pop-up panels and the exits
-        // menu's save and name pages (their buttons open them), and in the desktop build the phone
-        // panels.
+        // menu's save and name pages (their buttons open them), and the phone panels (the phone build
+        // shows them).
         playerRendererScript gear = player.GetComponent<playerRendererScript>();
         playerConfig config = menu.GetComponent<playerConfig>();
         waypointScript exitsMenu = menu.GetComponent<waypointScript>();
         foreach (GameObject hidden in new[] { gear.allCanopy, gear.ninecell_AllCanopy, gear.wsLimbs, npc.GetComponent<NPCTest>().allCanopy, config.ui_Config, config.ui_waypoint,
-            config.ui_laser, config.ui_landed, config.ui_controls, config.ui_quality, exitsMenu.saveLocation, exitsMenu.nameLocation }) { hidden.SetActive(false); }
-        if (!isMobile)
-        {
-            foreach (GameObject hidden in new[] { config.uiMob_onExit, config.uiMob_freefall, config.uiMob_wstrack, config.uiMob_canopyLT, config.uiMob_canopy }) { hidden.SetActive(false); }
-        }
+            config.ui_laser, config.ui_landed, config.ui_controls, config.ui_quality, exitsMenu.saveLocation, exitsMenu.nameLocation,
+            config.uiMob_onExit, config.uiMob_freefall, config.uiMob_wstrack, config.uiMob_canopyLT, config.uiMob_canopy }) { hidden.SetActive(false); }
         // The laser readout is on the laser panel.
         alti.GetComponent<altiScript>().altiLaser.transform.parent = config.ui_laser.transform;
     }
