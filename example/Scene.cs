@@ -50,7 +50,7 @@ public static class Scene
     };
 
     // Where the gates of race N stand: points of the path that a wingsuit flight from exit N
-    // takes with no input, found by flying it.
+    // takes with no input, found by flying it, one every 2 s of flight from 4 s after the jump.
     public static readonly Vector3[][] gates =
     {
         new[]
