@@ -35,15 +35,21 @@ public class ExtrasTests
         Game.Do("wait 0.05");
     }
 
-    // Job 23: backing from exit 1 into teleporter9 moves the jumper to its spot, paused, and lets
-    // it walk 0.5 s later.
-    [Fact]
-    public void WalkingIntoATeleporterMovesTheJumperAndWalksAgainHalfASecondLater()
+    // Turns a little right on exit 1 and backs until the teleport stops the walk.
+    static void BackIntoTeleporter9()
     {
         Game.Start(false);
         Do("click playerConfig.okSplash", "hold D", "wait 0.2", "release D", "hold S");
         for (int i = 0; i < 60 && Jumper.moveState == playerScript.MoveState.walk; i++) { Game.Do("wait 0.05"); }
         Game.Do("release S");
+    }
+
+    // Job 23: backing from exit 1 into teleporter9 moves the jumper to its spot, paused, and lets
+    // it walk 0.5 s later.
+    [Fact]
+    public void WalkingIntoATeleporterMovesTheJumperAndWalksAgainHalfASecondLater()
+    {
+        BackIntoTeleporter9();
         Assert.Equal(playerScript.MoveState.paused, Jumper.moveState);
         Near(Scene.teleports[8].position, Jumper.transform.position);
         Game.Do("wait 0.4");
@@ -57,10 +63,7 @@ public class ExtrasTests
     [Fact]
     public void NoSecondTeleportDuringTheTeleportsPause()
     {
-        Game.Start(false);
-        Do("click playerConfig.okSplash", "hold D", "wait 0.2", "release D", "hold S");
-        for (int i = 0; i < 60 && Jumper.moveState == playerScript.MoveState.walk; i++) { Game.Do("wait 0.05"); }
-        Game.Do("release S");
+        BackIntoTeleporter9();
         Vector3 inZone = Game.Find("teleporter3").transform.position - new Vector3(0, 1, 0);
         Jumper.transform.position = inZone;
         Game.Do("wait 0.2");
