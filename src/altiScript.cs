@@ -63,9 +63,9 @@ public class altiScript : MonoBehaviour
 
         else if(altiActive == false)
         {
-            // While altiActive is false the AMSL readout freezes at the last stored height (in
-            // world units, not feet, unlike the live reading).
-            altiAMSL.text = currentHeightAMSL.ToString("F0") + "ft";
+            // While altiActive is false the AMSL readout freezes at the last stored height, in feet
+            // like the live reading.
+            altiAMSL.text = (currentHeightAMSL * 3.2f).ToString("F0") + "ft";
         }
 
         downRay = new Ray(aglCube.transform.position, -Vector3.up);

@@ -18,7 +18,7 @@ public class CanopyTests
     static float Heading => P.transform.eulerAngles.y;
     static bool Shown(string name) => Game.Find(name).activeInHierarchy;
     static bool Red(string name) => Game.Find(name).GetComponent<Text>().color.Equals(Color.red);
-    static float Readout(string name) => float.Parse(Game.Find(name).GetComponent<Text>().text, System.Globalization.CultureInfo.InvariantCulture);
+    static float Readout(string name) => float.Parse(Game.Find(name).GetComponent<Text>().text.TrimEnd('f', 't'), System.Globalization.CultureInfo.InvariantCulture);
     static void Do(params string[] lines) { foreach (string line in lines) { Game.Do(line); } }
     static void Press(string key) => Do("hold " + key, "wait 0.1", "release " + key);
 
@@ -356,6 +356,9 @@ public class CanopyTests
         });
         Assert.Contains("hit turbine", log);
         Assert.InRange(P.transform.position.y, Scene.exits[7].position.y - 45, Scene.exits[7].position.y - 30);
+        // The frozen altimeter reads feet, like the live one.
+        Do("wait 0.1");
+        Assert.InRange(Readout("altiAMSL"), (Scene.exits[7].position.y - 45) * 3.2f, (Scene.exits[7].position.y - 30) * 3.2f);
         Do("click playerConfig.retry", "wait 1");
         Assert.Equal(S.walk, P.moveState);
         Assert.InRange((P.transform.position - Scene.exits[7].position).magnitude, 0, 0.1);
