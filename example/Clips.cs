@@ -33,7 +33,7 @@ public static class Clips
                 int n = anim.GetInteger("opening");
                 string canopyOut = sky ? "skyCanopyOut" : anim.GetBool("isUnp") || anim.GetBool("isStatic") ? "unpackedOut" : "canopyOut";
                 string end = n == 5 ? "hasLTModerate" : n == 6 ? "hasLTSevere" : n == 7 ? "hasHighSpeedMal" : "togglePop";
-                return Clip("opening", (0.5f, "hasOpening"), (1.0f, canopyOut), (2.5f, end));
+                return Clip("opening", (0.4f, canopyOut), (0.5f, "hasOpening"), (2.5f, end));
             case "kick":
                 return Clip("kick", (1.0f, "clearLT"));
             case "chop":

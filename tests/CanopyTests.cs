@@ -85,7 +85,7 @@ public class CanopyTests
 
     // Job 16 and 4's stages: each way of deploying goes deployed -> opening -> canopy, opening at the
     // canopy's opening speed (main 5, sky 35); the pilot chute shows first (none on a static line),
-    // then the canopy of the rig (the sky one scaled).
+    // then the canopy of the rig comes out before the opening (the sky one scaled).
     [Theory]
     [InlineData("freefall", "pc", "canopy")]
     [InlineData("static line", null, "canopy")]
@@ -104,7 +104,7 @@ public class CanopyTests
         List<S> seen = Until(S.opening);
         Assert.Equal(new[] { S.deployed, S.opening }, seen.SkipWhile(s => s != S.deployed));
         Assert.Equal(pilotChute != null, Shown(pilotChute ?? "pc"));
-        Assert.False(Shown(canopy));
+        Assert.True(Shown(canopy));
         Assert.Equal(camScript.CamState.hasDeployment, Cam.camState);
         float opening = path == "sky canopy" ? 35 : 5;
         Vector3 at = P.transform.position;
@@ -113,7 +113,6 @@ public class CanopyTests
         Assert.InRange(new Vector2(P.transform.position.x - at.x, P.transform.position.z - at.z).magnitude / 0.3f, opening * 0.9f, opening * 1.1f);
 
         Assert.Equal(new[] { S.opening, S.canopy }, Until(S.canopy));
-        Assert.True(Shown(canopy));
         Assert.Equal(pilotChute != null, Shown(pilotChute ?? "pc"));
         Assert.Equal(path == "sky canopy", Game.Find("ninecell_canopyBone").transform.localScale.x < 1);
     }
@@ -133,6 +132,7 @@ public class CanopyTests
             Until(S.canopy);
             drop[slider] = y - P.transform.position.y;
             Assert.Equal(slider == 1 ? 1 : 0, P.anim.GetInteger("sliderConfig"));
+            Assert.Equal(slider != 2, Shown("slider"));
         }
         Assert.True(drop[1] > drop[0] + 1, "drops " + string.Join(", ", drop));
         Assert.Equal(drop[0], drop[2], 2);
