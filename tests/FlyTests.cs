@@ -91,7 +91,7 @@ public class FlyTests
         Assert.True(P.hasJumped);
         Assert.True(P.anim.GetBool("fallOff"));
         Assert.Equal(setup >= 3, P.anim.GetBool("jump"));
-        Do("wait 0.7");
+        Do("wait 1.4");
         Assert.Equal(then, P.moveState);
     }
 
@@ -168,7 +168,8 @@ public class FlyTests
         foreach (string c in new[] { "dep0", "dep1", "dep2", "dep3", "dep4", "deploy" }) { Assert.Equal(c == clip, P.anim.GetBool(c)); }
     }
 
-    // Space while still in the jump deploys at once with dep0.
+    // Space while still in the jump deploys at once with dep0, and the jump's isFalling no longer
+    // comes: deployed, then opening, then the canopy.
     [Fact]
     public void SpaceDuringTheJumpDeploysAtOnce()
     {
@@ -179,6 +180,9 @@ public class FlyTests
         Press("Space");
         Assert.Equal(State.deployed, P.moveState);
         Assert.True(P.anim.GetBool("dep0"));
+        Assert.True(Reaches(State.opening, 1));
+        while (P.moveState == State.opening) { Do("wait 0.02"); }
+        Assert.NotEqual(State.freefall, P.moveState);
     }
 
     // Job 13: LeftShift+RightArrow tracks; W pitches down, D turns; speed grows with the delay

@@ -28,7 +28,7 @@ namespace UnityEngine
     {
         public RuntimeAnimatorController runtimeAnimatorController;
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        readonly List<(AnimationClip clip, double start, int next)> playing = new List<(AnimationClip, double, int)>();
+        readonly List<(AnimationClip clip, double start, int next, bool byTrigger)> playing = new List<(AnimationClip, double, int, bool)>();
 
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
@@ -51,14 +51,17 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             parameters[name] = true;
-            Start(name);
+            Start(name, true);
         }
 
-        void Start(string parameter)
+        // A clip that a trigger starts takes the animator out of the clips earlier triggers
+        // started: their later events are never sent.
+        void Start(string parameter, bool byTrigger = false)
         {
             AnimationClip clip = runtimeAnimatorController?.Invoke(this, parameter);
             if (clip == null || playing.Exists(p => p.clip.name == clip.name)) { return; }
-            playing.Add((clip, PlayerLoop.Now, 0));
+            if (byTrigger) { playing.RemoveAll(p => p.byTrigger); }
+            playing.Add((clip, PlayerLoop.Now, 0, byTrigger));
         }
 
         // Sends the events that have come due; a disabled Animator drops its events.
@@ -71,12 +74,12 @@ namespace UnityEngine
             }
             for (int i = 0; i < playing.Count; i++)
             {
-                (AnimationClip clip, double start, int next) = playing[i];
+                (AnimationClip clip, double start, int next, bool byTrigger) = playing[i];
                 while (next < clip.events.Length && start + clip.events[next].time <= Time.frameTime + 1e-6)
                 {
                     string function = clip.events[next].functionName;
                     next++;
-                    playing[i] = (clip, start, next);
+                    playing[i] = (clip, start, next, byTrigger);
                     foreach (Component c in gameObject.GetComponents())
                     {
                         if (c is MonoBehaviour mb && !gameObject.destroyed) { mb.SendMessageIfFound(function); }
