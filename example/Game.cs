@@ -105,6 +105,7 @@ public static class Game
         s.AppendLine("texts: " + string.Join("; ", PlayerLoop.GameObjects
             .Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null && g.GetComponent<Text>().text != "")
             .Select(g => g.name + " \"" + g.GetComponent<Text>().text + "\"" + (g.GetComponent<Text>().color.Equals(Color.white) ? "" : " " + g.GetComponent<Text>().color))));
+        s.AppendLine("rig on the back: " + Find("container").GetComponent<Animator>().lastTrigger);
         s.AppendLine("gear: " + string.Join(", ", Under(player.transform)
             .Where(g => g.activeInHierarchy && g.GetComponent<Renderer>() != null)
             .Select(g => g.name + Materials(g.GetComponent<Renderer>()))));

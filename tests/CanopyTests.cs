@@ -364,21 +364,18 @@ public class CanopyTests
         Assert.InRange((P.transform.position - Scene.exits[7].position).magnitude, 0, 0.1);
     }
 
-    // Job 28: the rig on the back shows the exit setup before the jump (4, unpacked: open) and the
-    // renderer's stage after it (nothing out, then the canopy).
+    // Job 28: the rig on the back, as show prints it, shows the exit setup before the jump (4,
+    // unpacked: open) and the renderer's stage after it (nothing out, then the canopy).
     [Fact]
     public void TheRigOnTheBackFollowsTheSetupThenTheRenderer()
     {
         Begin(14, "select exitDropdown 4");
-        rigMasterScript rig = Game.Get<rigMasterScript>();
-        Assert.Equal(2, rig.rigStatus);
-        Assert.True(Game.Find("container").GetComponent<Animator>().GetBool("Open"));
+        Assert.Contains("rig on the back: Open" + Environment.NewLine, Game.Show());
         Press("Space");
         Until(S.jumped);
         Do("wait 0.1");
-        Assert.Equal(0, rig.rigStatus);
-        Assert.True(Game.Find("container").GetComponent<Animator>().GetBool("Closed"));
+        Assert.Contains("rig on the back: Closed" + Environment.NewLine, Game.Show());
         Until(S.canopy);
-        Assert.Equal(2, rig.rigStatus);
+        Assert.Contains("rig on the back: Open" + Environment.NewLine, Game.Show());
     }
 }

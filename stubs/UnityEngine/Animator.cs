@@ -33,6 +33,9 @@ namespace UnityEngine
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
 
+        // The trigger given last (no trigger is ever cleared here, so the parameters hold them all).
+        public string lastTrigger { get; private set; }
+
         public void SetFloat(string name, float value) { parameters[name] = value; }
 
         public void SetBool(string name, bool value)
@@ -51,6 +54,7 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             parameters[name] = true;
+            lastTrigger = name;
             Start(name, true);
         }
 
