@@ -15,38 +15,38 @@ public static class Scene
     // The preset exits of setupConfigManager and the teleporters' destinations, with their facing.
     public static readonly (Vector3 position, Quaternion rotation)[] exits =
     {
-        (new Vector3(1784.807f, 2026.080f, 9478.485f), new Quaternion(0, 180, 0, 0)),
-        (new Vector3(1656.729f, 1937.430f, 9289.622f), new Quaternion(0, 180, 0, 0)),
-        (new Vector3(864.067f, 1547.835f, 8954.281f), new Quaternion(0, 250, 0, 0)),
-        (new Vector3(1262.071f, 1160.030f, 8619.131f), new Quaternion(0, 90, 0, 0)),
-        (new Vector3(1780.86f, 573.43f, 7776.08f), new Quaternion(0, 180, 0, 0)),
-        (new Vector3(1111.849f, 1507.080f, 9022.345f), new Quaternion(0, 145, 0, 0)),
-        (new Vector3(1794.687f, 1403.010f, 8815.142f), new Quaternion(0, 170, 0, 0)),
-        (new Vector3(3610.746f, 675.440f, 7878.650f), new Quaternion(0, 220, 0, 0)),
-        (new Vector3(1949.000f, 1695.850f, 9151.010f), new Quaternion(0, 154, 0, 0)),
-        (new Vector3(1826.472f, 203.53f, 7315.111f), new Quaternion(0, 240, 0, 0)),
-        (new Vector3(2199.19f, 218.16f, 6777.824f), new Quaternion(0, 20, 0, 0)),
-        (new Vector3(995.2294f, 1629.282f, 5583.418f), new Quaternion(0, -90, 0, 0)),
+        (new Vector3(1784.807f, 2026.080f, 9478.485f), Quaternion.Euler(0, 180, 0)),
+        (new Vector3(1656.729f, 1937.430f, 9289.622f), Quaternion.Euler(0, 180, 0)),
+        (new Vector3(864.067f, 1547.835f, 8954.281f), Quaternion.Euler(0, 250, 0)),
+        (new Vector3(1262.071f, 1160.030f, 8619.131f), Quaternion.Euler(0, 90, 0)),
+        (new Vector3(1780.86f, 573.43f, 7776.08f), Quaternion.Euler(0, 180, 0)),
+        (new Vector3(1111.849f, 1507.080f, 9022.345f), Quaternion.Euler(0, 145, 0)),
+        (new Vector3(1794.687f, 1403.010f, 8815.142f), Quaternion.Euler(0, 170, 0)),
+        (new Vector3(3610.746f, 675.440f, 7878.650f), Quaternion.Euler(0, 220, 0)),
+        (new Vector3(1949.000f, 1695.850f, 9151.010f), Quaternion.Euler(0, 154, 0)),
+        (new Vector3(1826.472f, 203.53f, 7315.111f), Quaternion.Euler(0, 240, 0)),
+        (new Vector3(2199.19f, 218.16f, 6777.824f), Quaternion.Euler(0, 20, 0)),
+        (new Vector3(995.2294f, 1629.282f, 5583.418f), Quaternion.Euler(0, -90, 0)),
     };
 
     public static readonly (Vector3 position, Quaternion rotation)[] teleports =
     {
-        (new Vector3(1985.12f, 95.52f, 6255.589f), new Quaternion(0, 90, 0, 0)),
-        (new Vector3(1903.639f, 76.98f, 6222.396f), new Quaternion(0, 90, 0, 0)),
-        (new Vector3(2091.69f, 76.66f, 6189.453f), new Quaternion(0, -90, 0, 0)),
-        (new Vector3(2288.11f, 76.69f, 6249.06f), new Quaternion(0, -90, 0, 0)),
-        (new Vector3(2251.3f, 37.53f, 6429.672f), new Quaternion(0, 180, 0, 0)),
-        (new Vector3(2293.04f, 76.72f, 6502.993f), new Quaternion(0, -90, 0, 0)),
-        (new Vector3(2108.555f, 76.68f, 6741.329f), new Quaternion(0, 180, 0, 0)),
-        (new Vector3(1484.71f, 147.53f, 5859.15f), new Quaternion(0, -30, 0, 0)),
-        (new Vector3(3527.109f, 757.58f, 7658.509f), new Quaternion(0, -75, 0, 0)),
-        (new Vector3(3614.531f, 675.47f, 7880.413f), new Quaternion(0, -125, 0, 0)),
-        (new Vector3(3380.919f, 876.41f, 8150.454f), new Quaternion(0, 0, 0, 0)),
-        (new Vector3(3516.69f, 940.15f, 8601.51f), new Quaternion(0, -135, 0, 0)),
-        (new Vector3(3579.095f, 827.2f, 8342.89f), new Quaternion(0, -135, 0, 0)),
-        (new Vector3(4065.158f, 424.531f, 7555.425f), new Quaternion(0, -135, 0, 0)),
-        (new Vector3(995.2294f, 4265.719f, 5583.418f), new Quaternion(0, -90, 0, 0)),
-        (new Vector3(995.2294f, 1629.282f, 5583.418f), new Quaternion(0, -90, 0, 0)),
+        (new Vector3(1985.12f, 95.52f, 6255.589f), Quaternion.Euler(0, 90, 0)),
+        (new Vector3(1903.639f, 76.98f, 6222.396f), Quaternion.Euler(0, 90, 0)),
+        (new Vector3(2091.69f, 76.66f, 6189.453f), Quaternion.Euler(0, -90, 0)),
+        (new Vector3(2288.11f, 76.69f, 6249.06f), Quaternion.Euler(0, -90, 0)),
+        (new Vector3(2251.3f, 37.53f, 6429.672f), Quaternion.Euler(0, 180, 0)),
+        (new Vector3(2293.04f, 76.72f, 6502.993f), Quaternion.Euler(0, -90, 0)),
+        (new Vector3(2108.555f, 76.68f, 6741.329f), Quaternion.Euler(0, 180, 0)),
+        (new Vector3(1484.71f, 147.53f, 5859.15f), Quaternion.Euler(0, -30, 0)),
+        (new Vector3(3527.109f, 757.58f, 7658.509f), Quaternion.Euler(0, -75, 0)),
+        (new Vector3(3614.531f, 675.47f, 7880.413f), Quaternion.Euler(0, -125, 0)),
+        (new Vector3(3380.919f, 876.41f, 8150.454f), Quaternion.Euler(0, 0, 0)),
+        (new Vector3(3516.69f, 940.15f, 8601.51f), Quaternion.Euler(0, -135, 0)),
+        (new Vector3(3579.095f, 827.2f, 8342.89f), Quaternion.Euler(0, -135, 0)),
+        (new Vector3(4065.158f, 424.531f, 7555.425f), Quaternion.Euler(0, -135, 0)),
+        (new Vector3(995.2294f, 4265.719f, 5583.418f), Quaternion.Euler(0, -90, 0)),
+        (new Vector3(995.2294f, 1629.282f, 5583.418f), Quaternion.Euler(0, -90, 0)),
     };
 
     // Where the gates of race N stand: points of the path that a wingsuit flight from exit N
@@ -74,26 +74,26 @@ public static class Scene
         },
         new[]
         {
-            new Vector3(864.1f, 1487.2f, 8922.0f),
-            new Vector3(864.1f, 1389.3f, 8853.0f),
-            new Vector3(864.1f, 1297.3f, 8716.4f),
-            new Vector3(864.1f, 1219.2f, 8522.1f),
-            new Vector3(864.1f, 1151.0f, 8308.2f),
-            new Vector3(864.1f, 1087.0f, 8096.7f),
-            new Vector3(864.1f, 1024.4f, 7888.4f),
+            new Vector3(833.7f, 1487.2f, 8943.2f),
+            new Vector3(768.9f, 1389.3f, 8919.6f),
+            new Vector3(640.5f, 1297.3f, 8872.9f),
+            new Vector3(457.9f, 1219.2f, 8806.5f),
+            new Vector3(256.9f, 1151.0f, 8733.3f),
+            new Vector3(58.2f, 1087.0f, 8661.0f),
+            new Vector3(-137.5f, 1024.4f, 8589.7f),
         },
         new[]
         {
-            new Vector3(1262.1f, 1099.4f, 8586.8f),
-            new Vector3(1262.1f, 1001.5f, 8517.9f),
-            new Vector3(1262.1f, 909.5f, 8381.2f),
-            new Vector3(1262.1f, 831.4f, 8187.0f),
-            new Vector3(1262.1f, 763.2f, 7973.0f),
-            new Vector3(1262.1f, 699.2f, 7761.5f),
-            new Vector3(1262.1f, 636.6f, 7553.1f),
-            new Vector3(1262.1f, 574.4f, 7346.3f),
-            new Vector3(1262.1f, 512.3f, 7140.0f),
-            new Vector3(1262.1f, 450.3f, 6933.9f),
+            new Vector3(1294.4f, 1099.4f, 8619.1f),
+            new Vector3(1363.3f, 1001.5f, 8619.1f),
+            new Vector3(1500.0f, 909.5f, 8619.1f),
+            new Vector3(1694.2f, 831.4f, 8619.1f),
+            new Vector3(1908.2f, 763.2f, 8619.1f),
+            new Vector3(2119.7f, 699.2f, 8619.1f),
+            new Vector3(2328.1f, 636.6f, 8619.1f),
+            new Vector3(2534.9f, 574.4f, 8619.1f),
+            new Vector3(2741.2f, 512.3f, 8619.1f),
+            new Vector3(2947.3f, 450.3f, 8619.1f),
         },
         new[]
         {
@@ -107,29 +107,29 @@ public static class Scene
         },
         new[]
         {
-            new Vector3(1111.8f, 1446.5f, 8990.0f),
-            new Vector3(1111.8f, 1348.5f, 8921.1f),
-            new Vector3(1111.8f, 1256.6f, 8784.4f),
-            new Vector3(1111.8f, 1178.4f, 8590.2f),
-            new Vector3(1111.8f, 1110.2f, 8376.3f),
-            new Vector3(1111.8f, 1046.2f, 8164.8f),
-            new Vector3(1111.8f, 983.6f, 7956.4f),
-            new Vector3(1111.8f, 921.4f, 7749.6f),
-            new Vector3(1111.8f, 859.4f, 7543.3f),
+            new Vector3(1130.4f, 1446.5f, 8995.8f),
+            new Vector3(1169.9f, 1348.5f, 8939.4f),
+            new Vector3(1248.3f, 1256.6f, 8827.4f),
+            new Vector3(1359.7f, 1178.4f, 8668.4f),
+            new Vector3(1482.4f, 1110.2f, 8493.1f),
+            new Vector3(1603.7f, 1046.2f, 8319.9f),
+            new Vector3(1723.2f, 983.6f, 8149.2f),
+            new Vector3(1841.9f, 921.4f, 7979.8f),
+            new Vector3(1960.2f, 859.4f, 7810.8f),
         },
         new[]
         {
-            new Vector3(1794.7f, 1342.4f, 8782.8f),
-            new Vector3(1794.7f, 1244.5f, 8713.9f),
-            new Vector3(1794.7f, 1152.5f, 8577.2f),
-            new Vector3(1794.7f, 1074.3f, 8383.0f),
-            new Vector3(1794.7f, 1006.1f, 8169.1f),
-            new Vector3(1794.7f, 942.2f, 7957.6f),
-            new Vector3(1794.7f, 879.6f, 7749.2f),
-            new Vector3(1794.7f, 817.4f, 7542.3f),
-            new Vector3(1794.7f, 755.3f, 7336.0f),
-            new Vector3(1794.7f, 693.3f, 7129.9f),
-            new Vector3(1794.7f, 631.3f, 6923.9f),
+            new Vector3(1800.3f, 1342.4f, 8783.3f),
+            new Vector3(1812.3f, 1244.5f, 8715.4f),
+            new Vector3(1836.0f, 1152.5f, 8580.8f),
+            new Vector3(1869.7f, 1074.3f, 8389.6f),
+            new Vector3(1906.9f, 1006.1f, 8178.9f),
+            new Vector3(1943.6f, 942.2f, 7970.6f),
+            new Vector3(1979.8f, 879.6f, 7765.4f),
+            new Vector3(2015.7f, 817.4f, 7561.6f),
+            new Vector3(2051.5f, 755.3f, 7358.5f),
+            new Vector3(2087.3f, 693.3f, 7155.5f),
+            new Vector3(2123.1f, 631.3f, 6952.6f),
         },
     };
 
@@ -154,7 +154,7 @@ public static class Scene
     // spot in its facing, 6 m wide and 6 m deep behind.
     static void Pad(string name, Vector3 spot, Quaternion facing)
     {
-        Vector3 behind = Quaternion.Normalize(facing) * Vector3.forward * -1.5f;
+        Vector3 behind = facing * Vector3.forward * -1.5f;
         Box(name, spot + behind + new Vector3(0, -0.5f, 0), new Vector3(6, 1, 6));
     }
 
@@ -175,7 +175,7 @@ public static class Scene
         {
             Box("teleporter" + (i + 1), exit1 + new Vector3((i + 1 - 8.5f) * 3f, 1, 8), new Vector3(1.5f, 2, 1.5f), true);
         }
-        GameObject trees = Box("trees", exits[9].position + new Vector3(0, -100, -60), new Vector3(60, 200, 20)).gameObject;
+        GameObject trees = Box("trees", exits[9].position + exits[9].rotation * new Vector3(0, -100, 60), new Vector3(60, 200, 60)).gameObject;
         BoxCollider blade = Box("turbineBlade", exits[7].position + new Vector3(0, -40, -3), new Vector3(20, 10, 20), true);
 
         // The jumper.

@@ -245,14 +245,16 @@ public class NPCTest : MonoBehaviour {
     }
 
     void FixedUpdate() {
-        // This runs every physics step, so the calls are queued again each step. Each one fires 2
-        // to 6 s after the step that queued it, which gives "3", "2", "1", then "Cya!" and canJump
-        // from 5 s after start.
-        Invoke("set3", 2f);
-        Invoke("set2", 3f);
-        Invoke("set1", 4f);
-        Invoke("set0", 5f);
-        Invoke("setNothing", 6f);
+        // This runs every physics step, so the calls are queued only on the first step, before
+        // set0 sets canJump. They fire 2 to 6 s after it, which gives "3", "2", "1", then "Cya!"
+        // and canJump from 5 s after start.
+        if(!canJump && !IsInvoking("set0")) {
+            Invoke("set3", 2f);
+            Invoke("set2", 3f);
+            Invoke("set1", 4f);
+            Invoke("set0", 5f);
+            Invoke("setNothing", 6f);
+        }
 
         if(canJump) {
             timer += Time.fixedDeltaTime;

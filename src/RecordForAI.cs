@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 
 /// <summary>
 /// Records this object's path while R toggles recording on. It writes the positions as Vector3
@@ -29,11 +30,11 @@ public class RecordForAI : MonoBehaviour {
 
         using(StreamWriter outputFile7 = new StreamWriter(@"C:\Users\alsaria\Desktop\Dortevio\WorkingFiles\AI\AIPosition.txt")){
             for(int i = 0; i < positionX.Count; i++){
-                string saveX = positionX[i].ToString();
-                string saveY = positionY[i].ToString();
-                string saveZ = positionZ[i].ToString();
-                // float.ToString follows the current culture. The line is valid C# only where the
-                // decimal separator is ".".
+                string saveX = positionX[i].ToString(CultureInfo.InvariantCulture);
+                string saveY = positionY[i].ToString(CultureInfo.InvariantCulture);
+                string saveZ = positionZ[i].ToString(CultureInfo.InvariantCulture);
+                // The invariant culture writes "." as the decimal separator on any machine, so the
+                // line is valid C#.
                 outputFile7.WriteLine("new Vector3 (" + saveX + "f, " + saveY + "f, " + saveZ + "f);");
                 Debug.Log("Positions for jump has been saved");
 

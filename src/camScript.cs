@@ -254,16 +254,16 @@ public class camScript : MonoBehaviour
                 damping = 5f;
                 smoothTime = 30f;
 
-                // These Invokes run every frame while camState stays hasJumped, so several
-                // level-out calls can be queued before the state changes.
+                // This runs every frame while camState stays hasJumped, so the level-out is queued
+                // only when none is waiting; no late call can override a newer state.
                 if(setupConfigManager.instance.pcConfiguration != 1)
                 {
-                    if (player.GetComponent<playerScript>().isSkydive == false)
+                    if (IsInvoking("cameraLevelOut") == false && player.GetComponent<playerScript>().isSkydive == false)
                     {
                         Invoke("cameraLevelOut", 3.5f);
                     }
 
-                    else
+                    else if (IsInvoking("cameraLevelOut") == false)
                     {
                         Invoke("cameraLevelOut", 1f);
                     }

@@ -673,7 +673,7 @@ public class canopyScript : MonoBehaviour
 		smoothTurn = transform.rotation.eulerAngles.y + smoothToggle + smoothFront + smoothRear;
 
 		smoothSwing = Mathf.SmoothDampAngle(smoothSwing, smoothSwing - 25, ref smoothSwingV, 1f);
-		canopySpeed = 5f + (smoothDive / 4f);
+		canopySpeed = 8f + (smoothDive / 4f);
 
 		animRToggle();
 		smoothRear = Mathf.SmoothDampAngle(smoothRear, 0, ref smoothRearV, 0.5f);
@@ -945,7 +945,7 @@ public class canopyScript : MonoBehaviour
 		smoothSwing = Mathf.SmoothDampAngle(smoothSwing, smoothSwing - 30f, ref smoothSwingV, 0.8f);
 		smoothTurn = transform.rotation.eulerAngles.y + smoothToggle + smoothFront + smoothRear + smoothHarnessTurn;
 
-		if (smoothDive > 0f) { canopySpeed = 45f + (smoothDive / 4f); }
+		if (smoothDive < 0f) { canopySpeed = 45f + (smoothDive / 4f); }
 		else { canopySpeed = 45f; }
 
 
@@ -1068,9 +1068,7 @@ public class canopyScript : MonoBehaviour
 		smoothTurn = transform.rotation.eulerAngles.y + smoothToggle + smoothFront + smoothRear + smoothHarnessTurn;
 
 		smoothSwing = Mathf.SmoothDampAngle(smoothSwing, 50, ref smoothSwingV, 1f);
-		// This divides the dive by 2, while the right side divides by 4. Speed targets differ
-		// between sides at equal dive: a 100 dive gives 95 here and 70 on the right.
-		if (smoothDive > 0f) { canopySpeed = 45f + (smoothDive / 2f); }
+		if (smoothDive > 0f) { canopySpeed = 45f + (smoothDive / 4f); }
 		else { canopySpeed = 45f; }
 
 		animLFront();

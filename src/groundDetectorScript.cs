@@ -19,13 +19,11 @@ public class groundDetectorScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The distance is read before this frame's raycast, so the checks below use the hit from
-        // the previous frame.
         checkForFalling = new Ray(groundDetectorCube.transform.position, -Vector3.up);
-        distance = hit.distance;
         // If the ray hits nothing, both flags keep their last values.
         if (Physics.Raycast(checkForFalling, out hit))
         {
+            distance = hit.distance;
             // More than 5 units above ground counts as falling.
             if(distance > 5)
             {

@@ -68,7 +68,7 @@ public class headingScript : MonoBehaviour
                 {
                     // Equal bounds always return that value, so this is a fixed 100.
                     offHeadingAmount = Random.Range(100, 100);
-                    animNum = 3;
+                    animNum = 4;
                     offHeadingTime = 35f;
                 }
                 else if (headingRoll == 5)

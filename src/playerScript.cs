@@ -701,7 +701,7 @@ public class playerScript : MonoBehaviour {
                 }
             case MoveState.jumped:
                 {
-                    sfxScript.GetComponent<playerSounds>().sfxAir.Play();
+                    if (!sfxScript.GetComponent<playerSounds>().sfxAir.isPlaying) { sfxScript.GetComponent<playerSounds>().sfxAir.Play(); }
                     AltiScript.GetComponent<altiScript>().timerActive = true;
                     // The exit push built in walk or ski is applied every step until the next
                     // state; the freefall state then decays it.
@@ -1437,9 +1437,9 @@ public class playerScript : MonoBehaviour {
                     }
 
                     controller.Move(currentMovement * Time.deltaTime);
-                    // This is called every step in this state, so goToTrack is queued repeatedly;
-                    // the first call switches to track 1.5 s after entry.
-                    Invoke("goToTrack", 1.5f);
+                    // This runs every step in this state, so goToTrack is queued only when none is
+                    // waiting; the call switches to track 1.5 s after entry.
+                    if (!IsInvoking("goToTrack")) { Invoke("goToTrack", 1.5f); }
                     break;
                 }
             case MoveState.wingsuit:
@@ -2291,9 +2291,8 @@ public class playerScript : MonoBehaviour {
                         moveState = MoveState.ragdoll;
                     }
 
-                    // GetKey repeats every step while F is held, so the freestyle pose flips each
-                    // step until the key is released.
-                    if (Input.GetKey(KeyCode.F))
+                    // Each press of F flips the freestyle pose once.
+                    if (Input.GetKeyDown(KeyCode.F))
                     {
                         if (!isBlindy)
                         {
@@ -2403,8 +2402,8 @@ public class playerScript : MonoBehaviour {
                     AltiScript.GetComponent<altiScript>().altiActive = false;
                     blood.Play(true);
                     
-                    // A small nudge is applied every step while in the ragdoll state.
-                    transform.Translate(0.1f, 0.1f, 0);
+                    // A small nudge is applied once, on the step that queues the impact.
+                    if (impactNotPlayed) { transform.Translate(0.1f, 0.1f, 0); }
 
                     GetComponent<playerRendererScript>().nothingOut();
                     GetComponent<canopyColliderHandler>().disableCanopyBones();

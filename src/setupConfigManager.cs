@@ -152,40 +152,40 @@ public class setupConfigManager : MonoBehaviour
         //setting waypoint values.
 
             position1 = new Vector3(1784.807f, 2026.080f, 9478.485f);
-            rotation1 = new Quaternion(0, 180, 0, 0);
+            rotation1 = Quaternion.Euler(0, 180, 0);
 
             position2 = new Vector3(1656.729f, 1937.430f, 9289.622f);
-            rotation2 = new Quaternion(0, 180, 0, 0);
+            rotation2 = Quaternion.Euler(0, 180, 0);
 
             position3 = new Vector3(864.067f, 1547.835f, 8954.281f);
-            rotation3 = new Quaternion(0, 250, 0, 0);
+            rotation3 = Quaternion.Euler(0, 250, 0);
 
             position4 = new Vector3(1262.071f, 1160.030f, 8619.131f);
-            rotation4 = new Quaternion(0, 90, 0, 0);
+            rotation4 = Quaternion.Euler(0, 90, 0);
 
             position5 = new Vector3(1780.86f, 573.43f, 7776.08f);
-            rotation5 = new Quaternion(0, 180, 0, 0);
+            rotation5 = Quaternion.Euler(0, 180, 0);
 
             position6 = new Vector3(1111.849f, 1507.080f, 9022.345f);
-            rotation6 = new Quaternion(0, 145, 0, 0);
+            rotation6 = Quaternion.Euler(0, 145, 0);
 
             position7 = new Vector3(1794.687f, 1403.010f, 8815.142f);
-            rotation7 = new Quaternion(0, 170, 0, 0);
+            rotation7 = Quaternion.Euler(0, 170, 0);
 
             position8 = new Vector3(3610.746f, 675.440f, 7878.650f);
-            rotation8 = new Quaternion(0, 220, 0, 0);
+            rotation8 = Quaternion.Euler(0, 220, 0);
 
             position9 = new Vector3(1949.000f, 1695.850f, 9151.010f);
-            rotation9 = new Quaternion(0, 154, 0, 0);
+            rotation9 = Quaternion.Euler(0, 154, 0);
 
             position10 = new Vector3(1826.472f, 203.53f, 7315.111f);
-            rotation10 = new Quaternion(0, 240, 0, 0);
+            rotation10 = Quaternion.Euler(0, 240, 0);
 
             position11 = new Vector3(2199.19f, 218.16f, 6777.824f);
-            rotation11 = new Quaternion(0, 20, 0, 0);
+            rotation11 = Quaternion.Euler(0, 20, 0);
             //position12 is high over highway 1 to insure no spawn kills
             position12 = new Vector3(995.2294f, 1629.282f, 5583.418f);
-            rotation12 = new Quaternion(0, -90, 0, 0);
+            rotation12 = Quaternion.Euler(0, -90, 0);
         
         
         // The keyboard flag is forced on at start, whatever value the scene held.

@@ -94,6 +94,7 @@ public class wingsuitRace1 : MonoBehaviour
                 wsGateCountText.text = "Gate:  " + wsRace1GateCount.ToString() + "/5";
                 wsRaceTitleText.text = "A Line";
                 secondsText.text = "seconds";
+                wsRaceTimerText.text = wsRaceTimer.ToString("F2");
             }
 
             
@@ -158,6 +159,7 @@ public class wingsuitRace1 : MonoBehaviour
             // Final gate: the timer stops at its last value and the labels turn green; no arrow
             // belongs to this count.
             wsRaceTimerActive = false;
+            gateArrow5.SetActive(false);
             wsRaceTimerText.color = Color.green;
             wsGateCountText.color = Color.green;
             wsRaceTitleText.color = Color.green;

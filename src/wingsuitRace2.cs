@@ -101,6 +101,7 @@ public class wingsuitRace2 : MonoBehaviour
                 wsGateCountText.text = "Gate:  " + wsRace2GateCount.ToString() + "/8";
                 wsRaceTitleText.text = "Ridge Racer";
                 secondsText.text = "seconds";
+                wsRaceTimerText.text = wsRaceTimer.ToString("F2");
             }   
         }
 
@@ -213,6 +214,7 @@ public class wingsuitRace2 : MonoBehaviour
             // Final gate: the timer stops at its last value and the labels turn green; no arrow
             // belongs to count 8.
             wsRaceTimerActive = false;
+            gateArrow8.SetActive(false);
             wsRaceTimerText.color = Color.green;
             wsGateCountText.color = Color.green;
             wsRaceTitleText.color = Color.green;

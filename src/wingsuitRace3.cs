@@ -99,6 +99,7 @@ public class wingsuitRace3 : MonoBehaviour
                 wsGateCountText.text = "Gate:  " + wsRace3GateCount.ToString() + "/7";
                 wsRaceTitleText.text = "Blender";
                 secondsText.text = "seconds";
+                wsRaceTimerText.text = wsRaceTimer.ToString("F2");
             }   
         }
 
@@ -190,6 +191,7 @@ public class wingsuitRace3 : MonoBehaviour
             // Final gate: the timer stops at its last value and the labels turn green; no arrow
             // belongs to count 7.
             wsRaceTimerActive = false;
+            gateArrow7.SetActive(false);
             wsRaceTimerText.color = Color.green;
             wsGateCountText.color = Color.green;
             wsRaceTitleText.color = Color.green;

@@ -108,6 +108,7 @@ public class wingsuitRace4 : MonoBehaviour {
 				wsGateCountText.text = "Gate:  " + wsRace4GateCount.ToString () + "/10";
 				wsRaceTitleText.text = "Pinch Weasel";
 				secondsText.text = "seconds";
+				wsRaceTimerText.text = wsRaceTimer.ToString ("F2");
 
 			}
 		}
@@ -251,8 +252,9 @@ public class wingsuitRace4 : MonoBehaviour {
 		} else if (wsRace4GateCount == 10) {
 
 			// At count 10 the timer stops and keeps its last value, and every text turns green.
-			// The arrows stay as they were at count 9.
+			// The last arrow is hidden, as no gate is left.
 			wsRaceTimerActive = false;
+			gateArrow10.SetActive (false);
 			wsRaceTimerText.color = Color.green;
 			wsGateCountText.color = Color.green;
 			wsRaceTitleText.color = Color.green;

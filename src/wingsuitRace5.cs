@@ -99,6 +99,7 @@ public class wingsuitRace5 : MonoBehaviour {
 				wsGateCountText.text = "Gate:  " + wsRace5GateCount.ToString () + "/7";
 				wsRaceTitleText.text = "Roadrunner";
 				secondsText.text = "seconds";
+				wsRaceTimerText.text = wsRaceTimer.ToString ("F2");
 
 			}
 		}
@@ -186,6 +187,7 @@ public class wingsuitRace5 : MonoBehaviour {
 
 			// Finish at 7: the time freezes and the text turns green.
 			wsRaceTimerActive = false;
+			gateArrow7.SetActive (false);
 			wsRaceTimerText.color = Color.green;
 			wsGateCountText.color = Color.green;
 			wsRaceTitleText.color = Color.green;

@@ -101,6 +101,7 @@ public class wingsuitRace6 : MonoBehaviour {
 				wsGateCountText.text = "Gate:  " + wsRace6GateCount.ToString () + "/9";
 				wsRaceTitleText.text = "Certain Death";
 				secondsText.text = "seconds";
+				wsRaceTimerText.text = wsRaceTimer.ToString ("F2");
 
 			}
 		}
@@ -222,9 +223,10 @@ public class wingsuitRace6 : MonoBehaviour {
 
 		} else if (wsRace6GateCount == 9) {
 
-			// Finish at 9: the time freezes, the text turns green, and the arrows stay as they
-			// were at count 8.
+			// Finish at 9: the time freezes, the text turns green, and the last arrow is hidden,
+			// as no gate is left.
 			wsRaceTimerActive = false;
+			gateArrow9.SetActive (false);
 			wsRaceTimerText.color = Color.green;
 			wsGateCountText.color = Color.green;
 			wsRaceTitleText.color = Color.green;

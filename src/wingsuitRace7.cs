@@ -91,6 +91,7 @@ public class wingsuitRace7 : MonoBehaviour {
                 wsGateCountText.text = "Gate:  " + wsRace7GateCount.ToString() + "/11";
                 wsRaceTitleText.text = "Slalom";
                 secondsText.text = "seconds";
+                wsRaceTimerText.text = wsRaceTimer.ToString("F2");
             }
         }
 
@@ -252,10 +253,11 @@ public class wingsuitRace7 : MonoBehaviour {
         }
         else if (wsRace7GateCount == 11) {
 
-            // At 11 the timer stops and the HUD turns green. The last time stays on screen because
-            // the timer text is no longer rewritten. A count above 11 matches no branch, so
-            // nothing changes after that.
+            // At 11 the timer stops and the HUD turns green. The last time stays on screen, shown
+            // again from the stopped timer after canopy or ragdoll. A count above 11 matches no
+            // branch, so nothing changes after that.
             wsRaceTimerActive = false;
+            gateArrow11.SetActive(false);
 
             wsRaceTimerText.color = Color.green;
             wsGateCountText.color = Color.green;

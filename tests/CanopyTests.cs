@@ -138,22 +138,25 @@ public class CanopyTests
         Assert.Equal(drop[0], drop[2], 2);
     }
 
-    // Jobs 16, 18, 19: the opening roll picks the opening: 0 clean on heading, 1 and 2 off heading to
-    // the left and right, 5 and 6 moderate and severe twists, 7 (only in a wider range) a malfunction.
+    // Jobs 16, 18, 19: the opening roll picks the opening and its clip: 0 clean on heading, 1, 2 and
+    // 4 off heading to the left and right, 5 and 6 moderate and severe twists, 7 (only in a wider
+    // range) a malfunction.
     [Theory]
-    [InlineData(14, 4, 0, S.canopy, 0)]
-    [InlineData(1, 4, -1, S.canopy, 0)]
-    [InlineData(3, 4, 1, S.canopy, 0)]
-    [InlineData(0, 4, 9, S.canopy, 1)]
-    [InlineData(6, 4, 9, S.canopy, 2)]
-    [InlineData(41, 3, 0, S.malFreefall, 0)]
-    public void TheOpeningRollPicksCleanOffHeadingTwistedOrMalfunction(int seed, int rollRange, int turn, S state, int twists)
+    [InlineData(14, 4, 0, S.canopy, 0, 0)]
+    [InlineData(1, 4, -1, S.canopy, 0, 1)]
+    [InlineData(3, 4, 1, S.canopy, 0, 2)]
+    [InlineData(17, 4, 1, S.canopy, 0, 4)]
+    [InlineData(0, 4, 9, S.canopy, 1, 5)]
+    [InlineData(6, 4, 9, S.canopy, 2, 6)]
+    [InlineData(41, 3, 0, S.malFreefall, 0, 7)]
+    public void TheOpeningRollPicksCleanOffHeadingTwistedOrMalfunction(int seed, int rollRange, int turn, S state, int twists, int clip)
     {
         Begin(seed, "select rollRangeDropdown " + rollRange);
         JumpAndPull();
         Until(S.canopy, S.malFreefall);
         Assert.Equal(state, P.moveState);
         Assert.Equal(twists, P.canopyState);
+        Assert.Equal(clip, P.anim.GetInteger("opening"));
         float turned = Mathf.DeltaAngle(180, Heading);
         if (turn == 0) { Assert.InRange(turned, -1, 1); }
         if (turn != 0 && turn != 9) { Assert.True(turn * turned > 20, "turned " + turned); }
@@ -185,6 +188,10 @@ public class CanopyTests
             if (keys == "A D") { Assert.True(C.smoothCanopySpeed < speed - 1, "flare from " + speed + " to " + C.smoothCanopySpeed); }
             if (roll != 0) { Assert.True(C.totalSwing * roll > 1, keys + " swing " + C.totalSwing); }
             if (framing != null) { Assert.Equal(framing(), P.cameraDistance); }
+            // Left and right speed up alike: toggles 10 and fronts 5 plus a quarter of the dive
+            // (the sky canopy's toggles a flat 45, its fronts 45 plus a quarter).
+            if (keys == "A" || keys == "D") { Assert.Equal(rig == 0 ? 10 + C.smoothDive / 4 : 45, C.canopySpeed, 3); }
+            if (keys == "Q" || keys == "E") { Assert.Equal((rig == 0 ? 5 : 45) + C.smoothDive / 4, C.canopySpeed, 3); }
             Assert.Equal(camScript.CamState.hasCanopy, Cam.camState);
             Assert.Equal(P.cameraDistance, Cam.targetDistance);
             Assert.InRange(Readout("smoothSpeed") - C.smoothCanopySpeed, -0.5, 0.5);
@@ -217,7 +224,7 @@ public class CanopyTests
     }
 
     // Job 19: a roll of 7 malfunctions; X cuts away (still falling); Space pulls the reserve, which
-    // opens and flies on the res... methods: no input, A and Q give 5, 8 and 3 (the main: 8, 10, 5).
+    // opens and flies on the res... methods: no input, A, D and Q give 5, 8, 8 and 3 (the main: 8, 10, 5).
     [Fact]
     public void AMalfunctionIsCutAwayAndTheReserveFliesOnTheResMethods()
     {
@@ -234,7 +241,7 @@ public class CanopyTests
         Assert.Equal(5, R.rigStatus);
         // It opened with the reserve's own characteristics (the main's: 5.1 sink, lands 5 to 7).
         Assert.Equal((7f, 3f, 5f), (C.openingGravity, C.slowLand, C.fastLand));
-        foreach (var (keys, speed) in new[] { ("", 5f), ("A", 8f), ("Q", 3f) })
+        foreach (var (keys, speed) in new[] { ("", 5f), ("A", 8f), ("D", 8f), ("Q", 3f) })
         {
             Do("hold " + keys, "wait 1", "release " + keys);
             Assert.Equal(speed, C.canopySpeed - C.smoothDive / 4, 3);
@@ -310,14 +317,18 @@ public class CanopyTests
     {
         Begin(14, exitSetup, "click waypointScript.goToLocation10");
         string altimeter = null;
+        Vector3 at = Vector3.zero;
         string log = Logged(() =>
         {
             Press("Space");
             Until(S.ragdoll);
             Do("wait 0.1");
             altimeter = Game.Find("altiAMSL").GetComponent<Text>().text;
+            at = P.transform.position;
             Do("wait 1");
         });
+        // The body lies where it fell: no drift.
+        Assert.Equal(at, P.transform.position);
         Assert.Equal(1, log.Split('\n').Count(l => l.Trim() == "PlayImpact"));
         Assert.Equal(altimeter, Game.Find("altiAMSL").GetComponent<Text>().text);
         Assert.True(Game.Find("sfxTerminalImpact").GetComponent<AudioSource>().isPlaying);
@@ -349,6 +360,7 @@ public class CanopyTests
     public void AJumpFromExit8FallsIntoTheTurbineAndRetryStartsThereAgain()
     {
         Begin(14, "click waypointScript.goToLocation8");
+        Assert.Equal(220, Heading, 1);
         string log = Logged(() =>
         {
             Press("Space");

@@ -52,6 +52,7 @@ public class ExtrasTests
         BackIntoTeleporter9();
         Assert.Equal(playerScript.MoveState.paused, Jumper.moveState);
         Near(Scene.teleports[8].position, Jumper.transform.position);
+        Assert.Equal(285, Jumper.transform.eulerAngles.y, 1);
         Game.Do("wait 0.4");
         Assert.Equal(playerScript.MoveState.paused, Jumper.moveState);
         Game.Do("wait 0.15");
@@ -86,6 +87,14 @@ public class ExtrasTests
         Assert.Equal("endGate", race.soundManager.lastClip.name);
         Assert.True(Shown("wsRace1"));
         Assert.All(Enumerable.Range(2, 6), n => Assert.False(Shown("wsRace" + n)));
+        Assert.False(race.gateArrow5.activeInHierarchy);
+        // Under the canopy the labels go blank; in the next state (the menu) the final time is back.
+        string time = race.wsRaceTimerText.text;
+        Do("hold Space", "wait 0.1", "release Space", "wait 6");
+        Assert.Equal(playerScript.MoveState.canopy, Jumper.moveState);
+        Assert.Equal("", race.wsRaceTimerText.text);
+        Do("click playerConfig.setConfig", "wait 0.1");
+        Assert.Equal(time, race.wsRaceTimerText.text);
     }
 
     // The first gate starts the timer; it runs until the last gate (race 4: ten), which stops

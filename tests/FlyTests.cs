@@ -133,6 +133,21 @@ public class FlyTests
         Assert.True(P.anim.GetBool("slowRot") || P.anim.GetBool("medRot") || P.anim.GetBool("fastRot"));
     }
 
+    // LeftShift+RightArrow in aerials goes to track (0.5 s, then 1.5 s levelling out); a deploy
+    // at once in track goes on to the opening, and no late goToTrack takes it back.
+    [Fact]
+    public void AerialsGoToTrackWhereADeployHolds()
+    {
+        Begin(exit: 1);
+        Press("Space");
+        Assert.True(Reaches(State.aerial, 1.5));
+        Press("LeftShift RightArrow");
+        Assert.True(Reaches(State.aerialToTrack, 0.6));
+        Assert.True(Reaches(State.track, 1.6));
+        Press("Space");
+        Assert.True(Reaches(State.opening, 2));
+    }
+
     // The aerial deploy clip follows the flip rate when Space goes down: under 200 deg/s slow,
     // 200-300 medium, faster fast (W held 0, 0.4 and 1.2 s before Space).
     [Theory]
@@ -267,5 +282,9 @@ public class FlyTests
         Assert.Equal((3f, -2f), (C.targetDistance, C.targetHeight));
         Assert.True(P.transform.position.y < 2026 - 15);
         Assert.True((C.transform.position - P.transform.position).magnitude < 8);
+        // Tracking after the level-out keeps the track framing: no late level-out takes it back.
+        Press("LeftShift RightArrow");
+        Do("wait 2");
+        Assert.Equal(Cam.track, C.camState);
     }
 }

@@ -241,6 +241,12 @@ namespace UnityEngine
             PlayerLoop.invokes.Add(new PlayerLoop.Pending(this, methodName, PlayerLoop.Now + time, PlayerLoop.sequence++));
         }
 
+        // Whether a call of that name is still waiting on this very component.
+        public bool IsInvoking(string methodName)
+        {
+            return PlayerLoop.invokes.Exists(p => p.target == this && p.method == methodName);
+        }
+
         // Calls the method of that name, public or private, taking no argument or the one given,
         // if this behaviour has one; returns whether it did.
         internal bool SendMessageIfFound(string methodName, object arg = null)
