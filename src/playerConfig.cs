@@ -196,7 +196,7 @@ public class playerConfig : MonoBehaviour
         {
             // The last position is saved only while walking and fully stopped (walking and turning
             // both exactly zero), so a stored spawn point is never taken mid-step.
-            if ((PlayerScript.GetComponent<playerScript>().walking == (float)0) && (PlayerScript.GetComponent<playerScript>().turning == (float)0))
+            if ((PlayerScript.GetComponent<playerScript>().walking == 0) && (PlayerScript.GetComponent<playerScript>().turning == 0))
             {
             //set pos
             setupConfigManager.instance.lastPlayerPosition = PlayerScript.transform.position;

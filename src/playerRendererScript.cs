@@ -340,10 +340,10 @@ public class playerRendererScript : MonoBehaviour
         if(isCooledDown == true)    //we are cooled down, apply dynamic changes
         {
             playerScript pScript = PlayerScript.GetComponent<playerScript>();
-            // Move state 0 (freefall) keeps re-applying gear every frame. Any other state switches
-            // to dynamic mode, which does nothing, so outside freefall the gear stays as it was
+            // The paused state keeps re-applying gear every frame. Any other state switches to
+            // dynamic mode, which does nothing, so outside the pause the gear stays as it was
             // last set.
-            if((int)pScript.moveState == 0) //freefall
+            if(pScript.moveState == playerScript.MoveState.paused)
             {
                 renderState = RenderState.staticChange;
             }
