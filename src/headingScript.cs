@@ -34,12 +34,12 @@ public class headingScript : MonoBehaviour
     
 
     /// <summary>
-    /// Each result is only an amount, an animation number and a time. If the station or slider
+    /// Each result is only an amount, an animation number and a time. If the exit or slider
     /// setup matches no branch, all three keep their previous values.
     /// </summary>
     public void rollForAmount()
     {
-        // Stations 0, 1, 2 and 6 share these tables, chosen by slider setup. Slider values other
+        // Exit setups 0, 1, 2 and 6 share these tables, chosen by slider setup. Slider values other
         // than 0, 1 and 2 change nothing.
         if (setupConfigManager.instance.pcConfiguration == 0 || setupConfigManager.instance.pcConfiguration == 1 || setupConfigManager.instance.pcConfiguration == 2 || setupConfigManager.instance.pcConfiguration == 6)
         {
@@ -136,7 +136,7 @@ public class headingScript : MonoBehaviour
         }
         else if (setupConfigManager.instance.pcConfiguration == 4 || setupConfigManager.instance.pcConfiguration == 5)
         {
-            // Stations 4 and 5 ignore the slider setup and use only rolls 1 to 4.
+            // Exit setups 4 and 5 ignore the slider setup and use only rolls 1 to 4.
             if (headingRoll == 1)
             {
                 offHeadingAmount = Random.Range(-50, -250);
@@ -169,7 +169,7 @@ public class headingScript : MonoBehaviour
         } 
         else if (setupConfigManager.instance.pcConfiguration == 3)
         {
-            // Station 3 has the smallest drifts, and its default is only -10 to 9.
+            // Exit setup 3 has the smallest drifts, and its default is only -10 to 9.
             if (headingRoll == 1)
             {
                 offHeadingAmount = Random.Range(-50, -100);

@@ -1223,7 +1223,7 @@ public class playerScript : MonoBehaviour {
                         targetTrackRotX = -30;
                     }
 
-                    // The tracking turn target may grow to ±90, but lines 1130–1137 hold the
+                    // The tracking turn target may grow to ±90, but the clamp below holds the
                     // smoothed turn to ±5 after each step.
                     if(smoothTrackTurnTarget > 90)
                     {
@@ -1542,7 +1542,7 @@ public class playerScript : MonoBehaviour {
                     {
                         trackSpeed = 20;
                         // Diving (target pitch below -5) pulls gravity more negative by 5 per
-                        // step. Flaring adds 5 per step, and lines 1393–1400 keep the value
+                        // step. Flaring adds 5 per step, and the clamp below keeps the value
                         // between -3550 and -1550.
                         wsGravity -= 5f;
                     }
@@ -1811,7 +1811,7 @@ public class playerScript : MonoBehaviour {
                     // then damped toward openingGravity.
                     smoothGravity = -currentMovement.y;
                     // The off-heading amount decays toward zero over a time that scales with
-                    // offHeadingTime. Line 1591 applies it as a yaw rate in degrees per second.
+                    // offHeadingTime. The Rotate below uses it as a yaw rate in degrees per second.
                     offHeadingAmount = Mathf.SmoothDamp(offHeadingAmount, 0, ref offHeadingAmountSmoothV, offHeadingTime * Time.deltaTime);
 
                     transform.Rotate(0, offHeadingAmount * Time.deltaTime, 0);
