@@ -7,8 +7,8 @@ using UnityEngine.UI;
 using Xunit;
 using S = playerScript.MoveState;
 
-// Jobs 16-22, 25, 26, 28, 4's canopy stages and 33's repack, through scene "Test": deploying and
-// opening, canopy flight, twists, malfunctions, the AAD, landings, crashes, the trees and the turbine.
+// Through scene "Test": deploying and opening, the canopy stages, canopy flight, twists,
+// malfunctions, the AAD, landings and repack, crashes, the trees, the turbine and the rig.
 public class CanopyTests
 {
     static playerScript P => Game.Get<playerScript>();
@@ -83,7 +83,7 @@ public class CanopyTests
         Do("wait 0.1");
     }
 
-    // Job 16 and 4's stages: each way of deploying goes deployed -> opening -> canopy, opening at the
+    // Each way of deploying goes deployed -> opening -> canopy, opening at the
     // canopy's opening speed (main 5, sky 35); the pilot chute shows first (none on a static line),
     // then the canopy of the rig comes out before the opening (the sky one scaled).
     [Theory]
@@ -117,7 +117,7 @@ public class CanopyTests
         Assert.Equal(path == "sky canopy", Game.Find("ninecell_canopyBone").transform.localScale.x < 1);
     }
 
-    // Job 16: the slider setting. 0 and 2 (slider off) open with the standard animation and brake
+    // The slider setting. 0 and 2 (slider off) open with the standard animation and brake
     // the sink over 0.3 s; 1 (the 80s setting) has its own animation and brakes over 0.5 s.
     [Fact]
     public void TheSliderSettingPicksTheOpeningAndHowFastItBrakes()
@@ -138,7 +138,7 @@ public class CanopyTests
         Assert.Equal(drop[0], drop[2], 2);
     }
 
-    // Jobs 16, 18, 19: the opening roll picks the opening and its clip: 0 clean on heading, 1, 2 and
+    // The opening roll picks the opening and its clip: 0 clean on heading, 1, 2 and
     // 4 off heading to the left and right, 5 and 6 moderate and severe twists, 7 (only in a wider
     // range) a malfunction.
     [Theory]
@@ -162,7 +162,7 @@ public class CanopyTests
         if (turn != 0 && turn != 9) { Assert.True(turn * turned > 20, "turned " + turned); }
     }
 
-    // Job 17: under the main (rig 0) and the sky canopy (rig 1) toggles turn, both toggles flare,
+    // Under the main (rig 0) and the sky canopy (rig 1) toggles turn, both toggles flare,
     // rears and fronts turn, the harness rolls; the readouts follow; the camera frames each input.
     [Theory]
     [InlineData(0)]
@@ -201,7 +201,7 @@ public class CanopyTests
         }
     }
 
-    // Job 18: a roll of 5 twists the lines: the canopy turns by itself and the toggles do nothing
+    // A roll of 5 twists the lines: the canopy turns by itself and the toggles do nothing
     // until Space kicks out (clearLT a second later); then the toggles steer again.
     [Fact]
     public void LineTwistsSteerTheCanopyUntilKickedOut()
@@ -223,7 +223,7 @@ public class CanopyTests
         Assert.True(C.smoothToggle > 1, "toggle " + C.smoothToggle);
     }
 
-    // Job 19: a roll of 7 malfunctions; X cuts away (still falling); Space pulls the reserve, which
+    // A roll of 7 malfunctions; X cuts away (still falling); Space pulls the reserve, which
     // opens and flies on the res... methods: no input, A, D and Q give 5, 8, 8 and 3 (the main: 8, 10, 5).
     [Fact]
     public void AMalfunctionIsCutAwayAndTheReserveFliesOnTheResMethods()
@@ -248,7 +248,7 @@ public class CanopyTests
         }
     }
 
-    // Job 20: on rig 1 the AAD fires below 182 m in freefall and the reserve opens; rig 0 has none.
+    // On rig 1 the AAD fires below 182 m in freefall and the reserve opens; rig 0 has none.
     [Theory]
     [InlineData(1)]
     [InlineData(0)]
@@ -270,7 +270,7 @@ public class CanopyTests
         Assert.True(Shown("canopy"));
     }
 
-    // Jobs 21 and 33: a landing with speed between slowLand and fastLand runs out; the landed menu
+    // A landing with speed between slowLand and fastLand runs out; the landed menu
     // offers repack, which reloads the scene with the jumper walking where it landed.
     [Fact]
     public void ARunningLandingOffersRepackWhichStartsWhereItLanded()
@@ -289,7 +289,7 @@ public class CanopyTests
         Assert.False(Shown("ui_landed"));
     }
 
-    // Job 21's rule: touchdown needs sink under 7 and dive under 5; then under slowLand a dive under
+    // A touchdown needs sink under 7 and dive under 5; then under slowLand a dive under
     // heavyLand lands heavy, else soft; too fast crashes with the speed readout red, too much sink
     // (rear flare) or dive (toggle turn) with the sink readout red.
     [Theory]
@@ -307,7 +307,7 @@ public class CanopyTests
         Assert.Equal(red == "cSGrav", Red("cSGrav"));
     }
 
-    // Job 22: hitting the ground freefalling or in aerials ragdolls: the impact plays once, blood,
+    // Hitting the ground freefalling or in aerials ragdolls: the impact plays once, blood,
     // the altimeter stops, the camera looks at the ragdoll; the crash menu (21) has no repack;
     // restart starts the scene again on exit 1, quit ends the game.
     [Theory]
@@ -342,7 +342,7 @@ public class CanopyTests
         if (button == "restartLevel") { Assert.InRange((P.transform.position - Scene.exits[0].position).magnitude, 0, 0.1); }
     }
 
-    // Job 25: a canopy opened straight away from exit 10 flies into the trees and ragdolls there.
+    // A canopy opened straight away from exit 10 flies into the trees and ragdolls there.
     [Fact]
     public void TheCanopyStrikesTheTrees()
     {
@@ -354,7 +354,7 @@ public class CanopyTests
         Assert.True(P.transform.position.y > 100);
     }
 
-    // Job 26 and 21's retry: a jump from exit 8 falls into the turbine blade and ragdolls; retry
+    // A jump from exit 8 falls into the turbine blade and ragdolls; retry
     // starts again at the last spot the jumper stood still, exit 8.
     [Fact]
     public void AJumpFromExit8FallsIntoTheTurbineAndRetryStartsThereAgain()
@@ -376,7 +376,7 @@ public class CanopyTests
         Assert.InRange((P.transform.position - Scene.exits[7].position).magnitude, 0, 0.1);
     }
 
-    // Job 28: the rig on the back, as show prints it, shows the exit setup before the jump (4,
+    // The rig on the back, as show prints it, shows the exit setup before the jump (4,
     // unpacked: open) and the renderer's stage after it (nothing out, then the canopy).
     [Fact]
     public void TheRigOnTheBackFollowsTheSetupThenTheRenderer()

@@ -7,7 +7,7 @@ using Xunit;
 
 public class ConsoleProgramTests
 {
-    // Job 1: the subfolders of `c:\` (a folder of that name in the working folder) are written to
+    // The subfolders of `c:\` (a folder of that name in the working folder) are written to
     // CDriveDirs.txt and echoed.
     [Fact]
     public void ListsTheTopFoldersOfCIntoTheFileAndEchoesThem()

@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 23 (teleporters), 24 (wingsuit races), 29 (phone build), 30 (recorded jumper),
-// 31 (path recorder) and 32 (joysticks), driven through scene "Test" as the example runs it.
+// The teleporters, wingsuit races, phone build, recorded jumper, path recorder and joysticks,
+// driven through scene "Test" as the example runs it.
 public class ExtrasTests
 {
     static void Do(params string[] lines) { foreach (string l in lines) { Game.Do(l); } }
@@ -44,7 +44,7 @@ public class ExtrasTests
         Game.Do("release S");
     }
 
-    // Job 23: backing from exit 1 into teleporter9 moves the jumper to its spot, paused, and lets
+    // Backing from exit 1 into teleporter9 moves the jumper to its spot, paused, and lets
     // it walk 0.5 s later.
     [Fact]
     public void WalkingIntoATeleporterMovesTheJumperAndWalksAgainHalfASecondLater()
@@ -72,7 +72,7 @@ public class ExtrasTests
         Near(inZone, Jumper.transform.position);
     }
 
-    // Job 24: a wingsuit flight from exit 1 with no input passes race 1's five gates.
+    // A wingsuit flight from exit 1 with no input passes race 1's five gates.
     [Fact]
     public void WingsuitFlightFromExit1RunsRace1ToTheLastGate()
     {
@@ -142,7 +142,7 @@ public class ExtrasTests
         Assert.Equal("endGate", sound.lastClip.name);
     }
 
-    // Job 29: on the phone the walk joystick walks, jumpButton jumps, deployButton deploys, and
+    // On the phone the walk joystick walks, jumpButton jumps, deployButton deploys, and
     // the phone panels follow the state.
     [Fact]
     public void PhoneBuildWalksJumpsAndDeploysWithItsPanels()
@@ -177,7 +177,7 @@ public class ExtrasTests
         Assert.Equal(playerScript.MoveState.deployed, Jumper.moveState);
     }
 
-    // Job 30: the recorded jumper counts down, then its "dep" clip brings out the pilot chute and
+    // The recorded jumper counts down, then its "dep" clip brings out the pilot chute and
     // then the canopy.
     [Fact]
     public void RecordedJumperCountsDownAndShowsItsCanopy()
@@ -215,7 +215,7 @@ public class ExtrasTests
     const string PositionFile = @"C:\Users\alsaria\Desktop\Dortevio\WorkingFiles\AI\AIPosition.txt";
     const string RotationFile = @"C:\Users\alsaria\Desktop\Dortevio\WorkingFiles\AI\AIRotation.txt";
 
-    // Job 31: R records the jump, Minus writes the two files; the jump and deploy frames are logged.
+    // R records the jump, Minus writes the two files; the jump and deploy frames are logged.
     [Fact]
     public void RecorderWritesTheJumpToItsFilesAndLogsItsFrames()
     {
@@ -268,7 +268,7 @@ public class ExtrasTests
         Assert.Equal(4, recorder.positionX.Count);
     }
 
-    // Job 32: the four joysticks on the canvas answer touches; the variable one pushes the ball
+    // The four joysticks on the canvas answer touches; the variable one pushes the ball
     // along +x, which rolls on at the speed it was given once let go.
     [Fact]
     public void CanvasJoysticksAnswerTouchesAndTheVariableOnePushesTheBall()

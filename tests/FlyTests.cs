@@ -4,7 +4,7 @@ using Xunit;
 using State = playerScript.MoveState;
 using Cam = camScript.CamState;
 
-// Jobs 10-15 and 27: the jump, freefall, walk-off, aerials, tracking, wingsuit, ski and the
+// The jump, freefall, walk-off, aerials, tracking, wingsuit, ski and the
 // camera through them, run on exit 1 of scene "Test" (the jumper faces -z, heading 180).
 public class FlyTests
 {
@@ -40,7 +40,7 @@ public class FlyTests
 
     static float Horizontal(Vector3 a, Vector3 b) { return new Vector2(a.x - b.x, a.z - b.z).magnitude; }
 
-    // Job 10: Space plays the jump, then freefall steers (D slides, the arrows turn), takes the
+    // Space plays the jump, then freefall steers (D slides, the arrows turn), takes the
     // body positions, and the altimeter, delay timer and wind all run.
     [Fact]
     public void JumpThenFreefallSteersTakesBodyPositionsAndRunsTheInstruments()
@@ -71,7 +71,7 @@ public class FlyTests
         Assert.True(air.volume > wind + 0.2f);
     }
 
-    // Job 11: one step past the pad's front edge starts the fall in the exit setup's state;
+    // One step past the pad's front edge starts the fall in the exit setup's state;
     // setups 3-6 also play the jump and go on to deployment. Rig 1 clamps the exit to 1; the
     // wingsuit forces exit 0 and the fall goes on into wingsuit flight.
     [Theory]
@@ -113,7 +113,7 @@ public class FlyTests
         Assert.Equal(flight, P.moveState);
     }
 
-    // Job 12: W/S pitch and the arrows roll the body; Space locks the spin and deploys 0.5 s
+    // W/S pitch and the arrows roll the body; Space locks the spin and deploys 0.5 s
     // later with a rotation clip.
     [Fact]
     public void AerialsFlipAndRollAndDeployHalfASecondAfterSpace()
@@ -200,7 +200,7 @@ public class FlyTests
         Assert.NotEqual(State.freefall, P.moveState);
     }
 
-    // Job 13: LeftShift+RightArrow tracks; W pitches down, D turns; speed grows with the delay
+    // LeftShift+RightArrow tracks; W pitches down, D turns; speed grows with the delay
     // (12 per second past 2.5 s), boost with a pitch over 20; Space deploys carrying the speed.
     [Fact]
     public void TrackingPitchesTurnsSpeedsUpAndDeploysCarryingSpeed()
@@ -227,7 +227,7 @@ public class FlyTests
         Assert.True(Horizontal(at, P.transform.position) > 0.3f * 15);
     }
 
-    // Job 14: in the wingsuit the jump goes into wingsuit flight, which flies forward and shows
+    // In the wingsuit the jump goes into wingsuit flight, which flies forward and shows
     // its speed in km/h on the menu's wsSpeed; Space deploys.
     [Fact]
     public void WingsuitFliesFromTheExitShowsKmhAndDeploys()
@@ -249,7 +249,7 @@ public class FlyTests
         Assert.True(P.anim.GetBool("deploy"));
     }
 
-    // Job 15: I skis forward off the exit; leaving the pad falls off into the jump, which starts
+    // I skis forward off the exit; leaving the pad falls off into the jump, which starts
     // the delay timer and then freefall.
     [Fact]
     public void SkiingOffTheExitStartsTheJump()
@@ -265,7 +265,7 @@ public class FlyTests
         Assert.True(Alti.delayTimer > 0);
     }
 
-    // Job 27: the camera frames the jump close (2 m, 5 below), levels out to the freefall framing
+    // The camera frames the jump close (2 m, 5 below), levels out to the freefall framing
     // (3 m, 2 below) 3.5 s later, and keeps following the falling jumper.
     [Fact]
     public void TheCameraLevelsOutFromTheJumpToFreefall()

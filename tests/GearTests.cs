@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 4: the rules of the gear shown on the jumper (playerRendererScript).
+// The rules of the gear shown on the jumper (playerRendererScript).
 public class GearTests
 {
     static string Gear() { return Game.Show().Split('\n').First(l => l.StartsWith("gear: ")); }

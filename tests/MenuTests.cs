@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 using static playerScript;
 
-// Starting the game: jobs 2-9, 27, 28 and 33, run through scene "Test" as the example runs it.
+// Starting the game: the menus, the gear, walking, the camera on the exit and the rig on the back,
+// settings kept across a restart, run through scene "Test" as the example runs it.
 public class MenuTests
 {
     static readonly string[] OnExit = { "ui_onExit", "ui_ConfigButtons" };
@@ -18,7 +19,7 @@ public class MenuTests
     static void Begin() { Game.Start(false); Do("click playerConfig.okSplash"); }
 
     [Fact]
-    public void Job2_SplashOnlyOnAFirstStart()
+    public void SplashOnlyOnAFirstStart()
     {
         Game.Start(false);
         Assert.Equal(new[] { "ui_splash" }, Panels());
@@ -29,7 +30,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job3_ConfigPausesSwitchesTabsAndWalksOnClose()
+    public void ConfigPausesSwitchesTabsAndWalksOnClose()
     {
         Begin();
         Do("click playerConfig.setConfig", "wait 0.1");
@@ -76,7 +77,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job4_ChosenGearIsShown()
+    public void ChosenGearIsShown()
     {
         Begin();
         Do("click playerConfig.setConfig", "select suitDropdown 1", "select jumpsuitDropdown 4", "select helmetDropdown 2", "select d3Dropdown 5",
@@ -89,7 +90,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job5_ControlsSaveTheLayoutAndAzertyWalksWithZ()
+    public void ControlsSaveTheLayoutAndAzertyWalksWithZ()
     {
         Begin();
         Do("click playerConfig.openControls", "wait 0.1");
@@ -122,7 +123,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job6_QualitySetsFarClipAndTrees()
+    public void QualitySetsFarClipAndTrees()
     {
         Begin();
         Do("click playerConfig.openQuality", "select drawDistDropdown 2", "select treeCountDropdown 1", "wait 0.1");
@@ -148,7 +149,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job7_ExitSavedNamedAndGoneTo()
+    public void ExitSavedNamedAndGoneTo()
     {
         Begin();
         Do("hold S", "wait 0.5", "release S", "wait 0.1", "click playerConfig.setWaypoint", "click waypointScript.saveLocationBtn");
@@ -177,7 +178,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job8_LookOverEdgeShowsLaserHeight()
+    public void LookOverEdgeShowsLaserHeight()
     {
         Begin();
         Do("click playerConfig.lookOverEdge", "wait 0.1");
@@ -191,7 +192,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job9_WalkTurnAndSaveTheStillPosition()
+    public void WalkTurnAndSaveTheStillPosition()
     {
         Begin();
         Vector3 start = Jumper().transform.position;
@@ -224,7 +225,7 @@ public class MenuTests
     [InlineData("wait 0", "onExit", 0f, 1f, -3f)]
     [InlineData("click playerConfig.setConfig", "setup", 2.2f, 0.5f, 2.5f)]
     [InlineData("click playerConfig.lookOverEdge", "lookOverEdge", 0f, 5f, -0.25f)]
-    public void Job27_CameraFramingOnTheExit(string command, string state, float x, float y, float z)
+    public void CameraFramingOnTheExit(string command, string state, float x, float y, float z)
     {
         Begin();
         Do(command, "wait 4");
@@ -239,7 +240,7 @@ public class MenuTests
     [InlineData(1, "Closed")]
     [InlineData(3, "NoPC")]
     [InlineData(5, "Open")]
-    public void Job28_ContainerShowsTheExitSetup(int exit, string trigger)
+    public void ContainerShowsTheExitSetup(int exit, string trigger)
     {
         Begin();
         Do("select exitDropdown " + exit, "wait 0.1");
@@ -249,7 +250,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job33_SettingsSurviveARestart()
+    public void SettingsSurviveARestart()
     {
         Begin();
         Do("click playerConfig.setConfig", "select suitDropdown 1", "select helmetDropdown 3", "select rigDropdown 1", "wait 0.1",
