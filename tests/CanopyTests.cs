@@ -308,7 +308,7 @@ public class CanopyTests
     }
 
     // Hitting the ground freefalling or in aerials ragdolls: the impact plays once, blood,
-    // the altimeter stops, the camera looks at the ragdoll; the crash menu (21) has no repack;
+    // the altimeter stops, the camera looks at the ragdoll; the crash menu has no repack;
     // restart starts the scene again on exit 1, quit ends the game.
     [Theory]
     [InlineData("select exitDropdown 0", "restartLevel")]
